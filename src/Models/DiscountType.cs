@@ -1,0 +1,11 @@
+/*
+ * Distinguishes discounts given as a fixed amount from percentage discounts.
+ */
+namespace DalriZo.Models
+{
+    public enum DiscountType
+    {
+        FixedAmount,
+        Percentage
+    }
+}
