@@ -104,7 +104,7 @@ namespace DalriZo.Forms
             // Rows grow to fit the multi-line Items and Price cells, otherwise only the first
             // product of each sale would be visible.
             dgvReport.AutoSizeRowsMode =
-                DataGridViewAutoSizeRowsMode.AllCellsExceptHeader;
+                DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
             if (dgvReport.Columns["UserId"] != null)
                 dgvReport.Columns["UserId"].Visible = false;
             if (dgvReport.Columns["LineTotal"] != null)

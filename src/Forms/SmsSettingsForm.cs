@@ -6,7 +6,6 @@
  * passes it to SmsSettingsService. That flag is the only state the two handlers share.
  */
 using System.Net.Http;
-using POS.Core.Models;
 using DalriZo.Forms;
 using DalriZo.Services;
 using Button = System.Windows.Forms.Button;

@@ -636,7 +636,7 @@ namespace DalriZo.Forms
                     reconciliation
                         .Count(x =>
                             Convert.ToInt32(
-                                x.Difference) != 0);
+                                ((dynamic)x).Difference) != 0);
 
                 if (discrepancyCount == 0)
                 {

@@ -268,7 +268,7 @@ namespace DalriZo.Forms
                     ? null
                     : txtInvoiceNumber.Text.Trim(),
                 notes: null,
-                items: _purchaseItems,
+                purchaseItems: _purchaseItems,
                 currentUser: _currentUser);
 
             if (!result.Success)

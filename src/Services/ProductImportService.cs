@@ -378,7 +378,7 @@ namespace DalriZo.Services
                                     stockDelta,
                                     "IMPORT_ADJUSTMENT",
                                     userId,
-                                    reference: importReference,
+                                    referenceNumber: importReference,
                                     remarks:
                                     "Product Excel Stock Adjustment - " +
                                     importReference);
@@ -441,7 +441,7 @@ namespace DalriZo.Services
                             stock,
                             "IMPORT",
                             userId,
-                            reference: importReference,
+                            referenceNumber: importReference,
                             remarks:
                             "Product Excel Import - " +
                             importReference);

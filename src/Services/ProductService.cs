@@ -194,7 +194,7 @@ WHERE Id = @ProductId;
    -currentStock.Value,
    "IMPORT_REVERSAL",
    userId,
-   reference: "Imported product deletion reversal");
+   referenceNumber: "Imported product deletion reversal");
                 }
 
                 conn.Execute(@"

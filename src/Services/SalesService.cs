@@ -247,12 +247,12 @@ namespace DalriZo.Services
                         connection: c,
                         transaction: tx,
                         productId: item.ProductId.Value,
-                        quantityDelta: -item.Quantity,
+                        quantityChange: -item.Quantity,
                         movementType: "SALE",
                         userId: userId,
                         saleId: saleId,
-                        referenceId: saleId.ToString(),
-                        description: $"Sale #{saleId}"
+                        referenceNumber: saleId.ToString(),
+                        remarks: $"Sale #{saleId}"
                     );
                 }
                 // Lines are written in a second pass, after all stock movements have gone through,
@@ -688,12 +688,12 @@ namespace DalriZo.Services
                         connection: c,
                         transaction: tx,
                         productId: item.ProductId.Value,
-                        quantityDelta: item.Quantity, // IN because sale deleted/reversed
+                        quantityChange: item.Quantity, // IN because sale deleted/reversed
                         movementType: "SALE_REVERSAL",
                         userId: userId,
                         saleId: saleId,
-                        referenceId: saleId.ToString(),
-                        description: $"Sale #{saleId} deleted and stock reversed."
+                        referenceNumber: saleId.ToString(),
+                        remarks: $"Sale #{saleId} deleted and stock reversed."
                     );
                 }
 
@@ -1015,12 +1015,12 @@ SELECT last_insert_rowid();",
                         connection: c,
                         transaction: tx,
                         productId: item.ProductId.Value,
-                        quantityDelta: -item.Quantity,
+                        quantityChange: -item.Quantity,
                         movementType: "SALE",
                         userId: userId,
                         saleId: saleId,
-                        referenceId: saleId.ToString(),
-                        description: $"Manual Sale #{saleId}"
+                        referenceNumber: saleId.ToString(),
+                        remarks: $"Manual Sale #{saleId}"
                     );
                 }
 

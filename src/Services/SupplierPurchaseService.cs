@@ -268,12 +268,12 @@ WHERE Id = @ProductId;
                         connection,
                         transaction,
                         productId: item.ProductId,
-                        change: item.Quantity,
+                        quantityChange: item.Quantity,
                         movementType: "PURCHASE",
                         userId: currentUser.Id,
                         purchaseId: purchaseId,
-                        referenceType: purchaseNumber,
-                        notes: $"Supplier Purchase - {purchaseNumber}"
+                        referenceNumber: purchaseNumber,
+                        remarks: $"Supplier Purchase - {purchaseNumber}"
                     );
                 }
 
@@ -625,7 +625,7 @@ WHERE PurchaseId = @PurchaseId
                         productId: item.ProductId,
 
                         // subtract the purchased quantity
-                        change: -item.Quantity,
+                        quantityChange: -item.Quantity,
 
                         movementType: "PURCHASE_REVERSAL",
 
@@ -633,9 +633,9 @@ WHERE PurchaseId = @PurchaseId
 
                         purchaseId: purchaseDbId,
 
-                        referenceType: purchaseNumber,
+                        referenceNumber: purchaseNumber,
 
-                        notes: $"Purchase Reversal - {purchaseNumber}"
+                        remarks: $"Purchase Reversal - {purchaseNumber}"
                     );
                 }
 
