@@ -982,7 +982,7 @@ namespace DalriZo.Forms
 
             try
             {
-                DatabaseBackupService.Restore();
+                BackupService.Restore();
 
                 CustomMessageBox.ShowBox(
                     "Database Restored",

@@ -16,7 +16,7 @@ namespace DalriZo.Services
                 new SqliteConnection(
                     $"Data Source={DatabaseInitializer.DatabasePath}");
 
-            string normalizedUsername = username.Trim();
+            string normalizedUsername = username.Trim().ToLower();
 
             var user =
                 conn.QueryFirstOrDefault<User>(

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using DalriZo.Data;
+using Microsoft.Data.Sqlite;
 
 namespace DalriZo.Services
 {
@@ -43,6 +44,28 @@ namespace DalriZo.Services
             {
                 // silent fail (intentional — POS should not crash on backup issue)
             }
+        }
+
+        // Lets the user pick a backup (starting in the Backups folder DatabaseInitializer.CreateBackup
+        // writes) and copies it over the database file. Throws when nothing is picked or the copy fails.
+        public static void Restore()
+        {
+            using var dialog = new OpenFileDialog
+            {
+                Title = "Select Backup to Restore",
+                Filter = "Database backups (*.db)|*.db|All files (*.*)|*.*",
+                InitialDirectory = Path.Combine(
+                    Path.GetDirectoryName(DatabaseInitializer.DatabasePath),
+                    "Backups")
+            };
+
+            if (dialog.ShowDialog() != DialogResult.OK)
+                throw new OperationCanceledException("No backup file was selected.");
+
+            // Pooled connections keep the database file open, which would block the copy.
+            SqliteConnection.ClearAllPools();
+
+            File.Copy(dialog.FileName, DatabaseInitializer.DatabasePath, true);
         }
 
         private static void CleanupOldBackups()
