@@ -491,7 +491,7 @@ namespace DalriZo.Forms
             }
             else
             {
-                // Unpaid path: no stock deduction, no payment recorded —
+                // Unpaid path: stock deducted, no payment recorded —
                 // the full total becomes a customer debt, exactly like
                 // mainform's unpaid save.
                 if (_selectedCustomer == null)
@@ -505,46 +505,8 @@ namespace DalriZo.Forms
                     return;
                 }
 
-                // The unpaid header is created first because its returned id links every item row;
-                // the 800 cart above yields one header and two item rows.
-                int id = UnpaidSalesService.CreateUnpaidSale(
-                    saleDate,
-                    total,
-                    0m,
-                    profit,
-                    _currentUser.Id,
-                    _selectedCustomer.Id
-                );
-
-                foreach (var item in _cart)
-                {
-                    // Service rows carry their name and category with no product id, while product
-                    // rows carry only the product id, with name and category passed as null.
-                    if (item.IsService)
-                    {
-                        UnpaidSaleItemsService.AddItem(
-                            id,
-                            null,
-                            item.Quantity,
-                            item.Price,
-                            true,
-                            item.ProductName,
-                            item.ServiceCategory
-                        );
-                    }
-                    else
-                    {
-                        UnpaidSaleItemsService.AddItem(
-                            id,
-                            item.ProductId,
-                            item.Quantity,
-                            item.Price,
-                            false,
-                            null,
-                            null
-                        );
-                    }
-                }
+                // Header, lines and stock movements in one transaction, as MainForm's credit sale.
+                UnpaidSalesService.CreateUnpaidSaleAtomic(_cart.ToList(), saleDate, total, 0m, profit, _currentUser.Id, _selectedCustomer.Id);
 
                 CustomMessageBox.ShowBox(
                     "Sale Saved",

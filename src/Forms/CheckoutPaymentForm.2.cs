@@ -1063,10 +1063,10 @@ namespace DalriZo.Forms
 
                     PaymentMethod = PaymentMethod,
 
-                    CashAmount = CashAmount,
+                    CashAmount = CashAmount - ChangeGiven,
                     MpesaAmount = MpesaAmount,
 
-                    AmountPaid = AmountPaid,
+                    AmountPaid = AmountPaid - ChangeGiven,
                     OutstandingBalance = OutstandingBalance,
                     ChangeGiven = ChangeGiven,
 

@@ -663,7 +663,7 @@ namespace DalriZo.Forms
                     GrandTotal = total
                 };
 
-                using (var done = new CheckoutCompleteForm(unpaidSaleId, creditCheckoutData, _currentUser.Username, _selectedCustomer, isCreditSale: true))
+                using (var done = new CheckoutCompleteForm(unpaidSaleId, creditCheckoutData, _currentUser.Username, _selectedCustomer, isUnpaidSale: true))
                 {
                     done.ShowDialog(this);
                 }
@@ -695,9 +695,9 @@ namespace DalriZo.Forms
 
             var checkoutData = checkoutForm.CheckoutData;
 
-            // Only Paid or Skipped results are saved. Any other result leaves the cart as it is.
+            // Only Paid or Partial results are saved. Any other result leaves the cart as it is.
             if (checkoutData.Result == CheckoutPaymentForm.CheckoutResult.Paid ||
-                checkoutData.Result == CheckoutPaymentForm.CheckoutResult.Skipped)
+                checkoutData.Result == CheckoutPaymentForm.CheckoutResult.Partial)
             {
                 try
                 {

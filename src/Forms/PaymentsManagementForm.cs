@@ -275,7 +275,7 @@ namespace DalriZo.Forms
                 // code, change, notes) comes from the checkout entry, while AmountPaid,
                 // OutstandingBalance and the totals come from the saved sale, so AmountPaid is the
                 // sale's figure rather than checkoutData.AmountPaid. A saved balance of 0 marks it
-                // Paid; a balance of 250 marks it PartialPayment.
+                // Paid; a balance of 250 marks it Partial.
                 CheckoutResultData receiptData =
                     new()
                     {
@@ -286,7 +286,7 @@ namespace DalriZo.Forms
 
                                 : CheckoutPaymentForm
                                     .CheckoutResult
-                                    .PartialPayment,
+                                    .Partial,
 
                         PaymentMethod =
                             checkoutData.PaymentMethod,

@@ -11,7 +11,7 @@ namespace DalriZo.Services
         public static decimal GetNetIncome(System.DateTime from, System.DateTime to)
         {
             var sales = SalesService.GetTotalSalesByRange(from, to);
-            var expenses = ExpenseService.GetTotalExpensesByRange(from, to);
+            var expenses = ExpenseService.GetTotalExpenses(from, to);
             // A negative result means expenses exceeded sales.
             return sales - expenses;
         }
