@@ -12,7 +12,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DalriZo.Services;
-using DalriZo.Theme;
 
 using iText.Kernel.Pdf;
 using iText.Layout;

@@ -9,7 +9,6 @@ using System;
 using System.Windows.Forms;
 
 using DalriZo.Models;
-using DalriZo.Theme;
 
 namespace DalriZo.Forms
 {

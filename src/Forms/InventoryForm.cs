@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Dravenia.UI;
 using DalriZo.Models;
 using DalriZo.Services;
 using DalriZo.UI;

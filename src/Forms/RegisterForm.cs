@@ -6,7 +6,6 @@
  */
 using Dapper;
 using Microsoft.Data.Sqlite;
-using DalriZo.Base;
 using DalriZo.Data;
 using DalriZo.Services;
 
