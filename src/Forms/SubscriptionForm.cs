@@ -18,7 +18,7 @@ namespace DalriZo.Forms
 {
     public class SubscriptionForm : Form
     {
-        private const string BaseUrl = "https://pos-licensing.example/pos_api/";
+        private static string BaseUrl => Properties.Settings.Default.LicenseBaseUrl;
         /// <summary>
         /// One HttpClient shared by every instance of the form; each request appends a script name
         /// to BaseUrl.

@@ -10,5 +10,37 @@ namespace DalriZo.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://pos-licensing.example/pos_api/")]
+        public string LicenseBaseUrl {
+            get {
+                return ((string)(this["LicenseBaseUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://pos-licensing.example/pos_api/check-update.php")]
+        public string UpdateUrl {
+            get {
+                return ((string)(this["UpdateUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://pos-licensing.example/pos_api/track-installation.php")]
+        public string TrackingUrl {
+            get {
+                return ((string)(this["TrackingUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.safaricom.co.ke/")]
+        public string MpesaBaseUrl {
+            get {
+                return ((string)(this["MpesaBaseUrl"]));
+            }
+        }
     }
 }

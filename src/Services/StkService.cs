@@ -150,7 +150,7 @@ namespace DalriZo.Services
 
                 var httpRequest = new HttpRequestMessage(
                     HttpMethod.Post,
-                    "https://api.safaricom.co.ke/mpesa/stkpush/v1/processrequest");
+                    Properties.Settings.Default.MpesaBaseUrl + "mpesa/stkpush/v1/processrequest");
 
                 httpRequest.Headers.Authorization =
                     new AuthenticationHeaderValue("Bearer", token);
@@ -210,7 +210,7 @@ namespace DalriZo.Services
 
                 var request = new HttpRequestMessage(
                     HttpMethod.Get,
-                    "https://api.safaricom.co.ke/oauth/v1/generate?grant_type=client_credentials");
+                    Properties.Settings.Default.MpesaBaseUrl + "oauth/v1/generate?grant_type=client_credentials");
 
                 request.Headers.Authorization =
                     new AuthenticationHeaderValue("Basic", credentials);
@@ -260,7 +260,7 @@ namespace DalriZo.Services
 
                 var httpRequest = new HttpRequestMessage(
                     HttpMethod.Post,
-                    "https://api.safaricom.co.ke/mpesa/stkpushquery/v1/query");
+                    Properties.Settings.Default.MpesaBaseUrl + "mpesa/stkpushquery/v1/query");
 
                 httpRequest.Headers.Authorization =
                     new AuthenticationHeaderValue("Bearer", token);
