@@ -191,9 +191,9 @@ public partial class CheckoutCompleteForm : Form
                 phone = "254" + phone;
             }
 
-            // Falls back to "Our Shop" when the setting lookup returns null.
+            // Falls back to "Our Shop" when the setting is blank (Get gives "" for an unset key).
             string shopName =
-                SettingsService.Get("ShopName") ?? "Our Shop";
+                SettingsService.Get("ShopName") is { Length: > 0 } name ? name : "Our Shop";
 
             string message;
 
