@@ -226,8 +226,8 @@ namespace DalriZo.Forms
         }
 
         /// <summary>
-        /// The supplier list is reloaded only when the details dialog returns OK. The last entry of
-        /// the reloaded list is then selected, and an empty list leaves nothing selected.
+        /// The supplier list is reloaded only when the details dialog returns OK. The newest supplier
+        /// (highest Id: the one just added) is then selected; an empty list leaves none selected.
         /// </summary>
         private void btnAddSupplier_Click(object sender, EventArgs e)
         {
@@ -239,7 +239,7 @@ namespace DalriZo.Forms
                 LoadSuppliers();
 
                 if (cmbSupplier.Items.Count > 0)
-                    cmbSupplier.SelectedIndex = cmbSupplier.Items.Count - 1;
+                    cmbSupplier.SelectedValue = ((List<Supplier>)cmbSupplier.DataSource).Max(s => s.Id);
             }
         }
 
