@@ -314,43 +314,55 @@ namespace DalriZo.Forms
             // is taken as this instalment's amount, sale.AmountPaid as the running amount paid and
             // sale.Balance as the remainder. With no payments, a warning is shown and nothing
             // prints.
-            if (sale.Balance > 0)
+            // A missing printer is shown as at checkout: under Mono an exception left to the
+            // message loop ends the program (Application.OnThreadException exits).
+            try
             {
-                var payments = SalesService.GetSalePayments(sale.Id);
-                var payment = payments.LastOrDefault();
-
-                if (payment == null)
+                if (sale.Balance > 0)
                 {
-                    CustomMessageBox.ShowBox(
-                        "Payment History Unavailable",
-                        "The partial sale has no payment history available, " +
-                        "so the partial payment receipt cannot be reprinted.",
-                        CustomMessageType.Warning);
+                    var payments = SalesService.GetSalePayments(sale.Id);
+                    var payment = payments.LastOrDefault();
 
-                    return;
+                    if (payment == null)
+                    {
+                        CustomMessageBox.ShowBox(
+                            "Payment History Unavailable",
+                            "The partial sale has no payment history available, " +
+                            "so the partial payment receipt cannot be reprinted.",
+                            CustomMessageType.Warning);
+
+                        return;
+                    }
+
+                    ReceiptPrinter.PrintPartialReceipt(
+                        sale.Id,
+                        checkoutData.Cart,
+                        checkoutData.SubTotal,
+                        checkoutData.Discount,
+                        checkoutData.GrandTotal,
+                        payment.AmountPaid,
+                        sale.AmountPaid,
+                        sale.Balance,
+                        sale.CashierName,
+                        customer);
                 }
-
-                ReceiptPrinter.PrintPartialReceipt(
-                    sale.Id,
-                    checkoutData.Cart,
-                    checkoutData.SubTotal,
-                    checkoutData.Discount,
-                    checkoutData.GrandTotal,
-                    payment.AmountPaid,
-                    sale.AmountPaid,
-                    sale.Balance,
-                    sale.CashierName,
-                    customer);
+                else
+                {
+                    // Sales with a zero or negative balance print the standard receipt from the
+                    // assembled checkout data.
+                    ReceiptPrinter.PrintReceipt(
+                        sale.Id,
+                        checkoutData,
+                        sale.CashierName,
+                        customer);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                // Sales with a zero or negative balance print the standard receipt from the
-                // assembled checkout data.
-                ReceiptPrinter.PrintReceipt(
-                    sale.Id,
-                    checkoutData,
-                    sale.CashierName,
-                    customer);
+                CustomMessageBox.ShowBox(
+                    "Printing Failed",
+                    $"The receipt could not be printed.\n\n{ex.Message}",
+                    CustomMessageType.Error);
             }
         }
 
