@@ -9,6 +9,6 @@ namespace DalriZo.UI
         public static readonly Color PrimaryDark = Color.FromArgb(21, 97, 95);
         public static readonly Color Secondary = Color.FromArgb(25, 118, 210);
 
-        public static readonly Font FontBigTotal = new Font("Segoe UI", 16F, FontStyle.Bold);
+        public static readonly Font FontBigTotal = new Font("Segoe UI", 12F, FontStyle.Bold);
     }
 }

@@ -267,6 +267,8 @@ namespace DalriZo.Tests
             using var f = new ReportsForm(user);
             f.Show();
             Get<Button>(f, "btnLoadReport").PerformClick();
+            foreach (var l in new[] { "lblTotalSales", "lblTotalExpenses", "lblNetIncome" }.Select(n => Get<Label>(f, n)))
+                Assert.True(TextRenderer.MeasureText(l.Text, l.Font).Height <= l.Height, l.Name + " is too short for its font");
             return (Get<DataGridView>(f, "dgvReport").Rows.Count, Get<Label>(f, "lblTotalSales").Text, Get<Label>(f, "lblTotalExpenses").Text, Get<Label>(f, "lblNetIncome").Text);
         }
 
