@@ -52,7 +52,7 @@ namespace DalriZo.Tests
             }
             basedOn.SelectedItem = "Sales Contribution";
             var productPeriod = Get<ComboBox>(form, "cboProductPeriod");
-            var sold = new Dictionary<string, string> { ["Current Week"] = "3", ["Last Month"] = "2", ["Last 3 Months"] = "2", ["All Time"] = "6" };
+            var sold = new Dictionary<string, string> { ["Current Week"] = "3", ["Last Month"] = "2", ["Last 3 Months"] = "2", ["All Time"] = "6", ["Current Year"] = lastMonth.Year == DateTime.Today.Year ? "5" : "3" };
             foreach (var p in sold)
             {
                 productPeriod.SelectedItem = p.Key;
@@ -61,10 +61,11 @@ namespace DalriZo.Tests
 
             var services = Get<DataGridView>(form, "dgvServices");
             Assert.Equal(new[] { "Repairs", "2", "100.00" }, Cells(services.Rows[0]));
-            Get<ComboBox>(form, "cboServicePeriod").SelectedItem = "Last Month";
-            Assert.Empty(Data(services));
-            Get<ComboBox>(form, "cboServicePeriod").SelectedItem = "All Time";
-            Assert.Single(Data(services));
+            foreach (string p in Get<ComboBox>(form, "cboServicePeriod").Items.Cast<string>().ToList())
+            {
+                Get<ComboBox>(form, "cboServicePeriod").SelectedItem = p;
+                Assert.Equal(p.StartsWith("Last") ? 0 : 1, Data(services).Count());
+            }
         }
 
         [Fact]
@@ -175,7 +176,7 @@ namespace DalriZo.Tests
             int ann = CustomerService.SaveOrGetCustomer("Ann", "0711000111").Id;
             int bob = CustomerService.SaveOrGetCustomer("Bob", "0722000222").Id;
             int annInvoice = UnpaidSalesService.CreateUnpaidSaleAtomic(new List<SaleItem> { Line(soap, 2) }, DateTime.Now, 200, 0, 200, admin.Id, ann);
-            int bobInvoice = UnpaidSalesService.CreateUnpaidSaleAtomic(new List<SaleItem> { Line(soap, 4) }, DateTime.Now, 400, 0, 400, admin.Id, bob);
+            int bobInvoice = UnpaidSalesService.CreateUnpaidSaleAtomic(new List<SaleItem> { Line(soap, 4) }, DateTime.Now.AddDays(-1), 400, 0, 400, admin.Id, bob);
             Assert.Equal(14, Stock(soap));
 
             Assert.Contains("Full Edition Required", string.Join("|", ClickCard(admin, "btnNavCustomers", "Manage Credits")));
@@ -183,6 +184,9 @@ namespace DalriZo.Tests
             using var form = new UnpaidSalesForm(admin);
             form.Show();
             var grid = Get<DataGridView>(form, "dgvUnpaidSales");
+            Assert.Equal(1, grid.Rows.Count);
+            Get<DateTimePicker>(form, "dtFrom").Value = DateTime.Today.AddDays(-1);
+            Get<Button>(form, "btnLoad").PerformClick();
             Assert.Equal(2, grid.Rows.Count);
             Get<TextBox>(form, "txtCustomer").Text = "ann";
             Assert.Equal(annInvoice, Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["InvoiceNumber"].Value);
