@@ -1,8 +1,8 @@
 /*
  * Keeps the licence the licensing server issued in the Settings table and checks it offline. A
  * licence is base64(JSON payload) + "." + base64(RSA-SHA256 signature of the payload bytes); the
- * payload names the machine fingerprint and the expiry date. Only the server holds the signing key;
- * this build carries the public half alone.
+ * payload names the machine fingerprint and the expiry date. This build carries only the public half
+ * of the signing key, whose private half was never kept, so no licence validates here.
  */
 using System.Security.Cryptography;
 using System.Text;
