@@ -25,41 +25,41 @@ namespace DalriZo.Tests
         {
             for (int i = 0; i < times; i++)
             {
-                Ui.Get<TextBox>(till, "txtBarcode").Text = code;
-                Ui.Call(till, "txtBarcode_KeyDown", null, new KeyEventArgs(Keys.Enter));
+                TillUi.Get<TextBox>(till, "txtBarcode").Text = code;
+                TillUi.Call(till, "txtBarcode_KeyDown", null, new KeyEventArgs(Keys.Enter));
             }
         }
 
-        private static List<SaleItem> Cart(MainForm till) => Ui.Get<List<SaleItem>>(till, "_cart");
+        private static List<SaleItem> Cart(MainForm till) => TillUi.Get<List<SaleItem>>(till, "_cart");
 
-        private static string Total(MainForm till) => Ui.Get<Label>(till, "lblTotal").Text;
+        private static string Total(MainForm till) => TillUi.Get<Label>(till, "lblTotal").Text;
 
         // Pays the till's cart: full payment, then the given entry on the payment form, then closes
         // the completion form. Returns the message boxes seen and the payment form's change label.
         private static (List<string> seen, string change, string done) Pay(MainForm till, Action<CheckoutPaymentForm> enter)
         {
             string change = null, done = null;
-            var seen = Ui.Drive(() => Ui.Click(till, "btnPayment"),
-                (typeof(CheckoutOptionsForm), f => Ui.Click(f, "btnFullPayment")),
+            var seen = TillUi.Drive(() => TillUi.Click(till, "btnPayment"),
+                (typeof(CheckoutOptionsForm), f => TillUi.Click(f, "btnFullPayment")),
                 (typeof(CheckoutPaymentForm), f =>
                 {
                     enter((CheckoutPaymentForm)f);
-                    change = Ui.Get<Label>(f, "lblChangeAmount").Text;
-                    Ui.Click(f, "btnCompleteSale");
-                    if (f.DialogResult == DialogResult.None) Ui.Click(f, "btnCancelSale");
+                    change = TillUi.Get<Label>(f, "lblChangeAmount").Text;
+                    TillUi.Click(f, "btnCompleteSale");
+                    if (f.DialogResult == DialogResult.None) TillUi.Click(f, "btnCancelSale");
                 }),
-                (typeof(CheckoutCompleteForm), f => { done = Ui.Text(f); Ui.Click(f, "btnClose"); }));
+                (typeof(CheckoutCompleteForm), f => { done = TillUi.Text(f); TillUi.Click(f, "btnClose"); }));
             return (seen, change, done);
         }
 
         private static (Type, Action<Form>) NewCustomer(string name, string phone) => (typeof(AddCustomerForm), f =>
         {
-            Ui.Get<TextBox>(f, "txtName").Text = name;
-            Ui.Get<TextBox>(f, "txtPhone").Text = phone;
-            Ui.Click(f, "btnSave");
+            TillUi.Get<TextBox>(f, "txtName").Text = name;
+            TillUi.Get<TextBox>(f, "txtPhone").Text = phone;
+            TillUi.Click(f, "btnSave");
         });
 
-        private static void Cash(CheckoutPaymentForm f, string amount) => Ui.Get<TextBox>(f, "txtCashAmount").Text = amount;
+        private static void Cash(CheckoutPaymentForm f, string amount) => TillUi.Get<TextBox>(f, "txtCashAmount").Text = amount;
 
         [Fact]
         public void CartIsBuiltByBarcodeAndSuggestionsThenChangedAndCleared()
@@ -72,32 +72,32 @@ namespace DalriZo.Tests
             Scan(till, "B-Soap", 2);
             Assert.Equal(2, Cart(till).Single().Quantity);
 
-            Ui.Get<TextBox>(till, "txtBarcode").Text = "ric";
-            var list = Ui.Get<ListBox>(till, "lstSuggestions");
+            TillUi.Get<TextBox>(till, "txtBarcode").Text = "ric";
+            var list = TillUi.Get<ListBox>(till, "lstSuggestions");
             Assert.True(list.Visible);
             Assert.Equal("Rice (Stock: 4)", list.GetItemText(list.Items[0]));
             list.SelectedIndex = 0;
-            Ui.Drive(() => Ui.Call(till, "lstSuggestions_Click", null, EventArgs.Empty),
-                (typeof(QuantityPromptForm), f => { Ui.Get<NumericUpDown>(f, "numQuantity").Value = 3; Ui.Click(f, "btnOk"); }));
+            TillUi.Drive(() => TillUi.Call(till, "lstSuggestions_Click", null, EventArgs.Empty),
+                (typeof(QuantityPromptForm), f => { TillUi.Get<NumericUpDown>(f, "numQuantity").Value = 3; TillUi.Click(f, "btnOk"); }));
             Assert.Equal("TOTAL: KES 950.00", Total(till));
 
-            var grid = Ui.Get<DataGridView>(till, "dgvCart");
+            var grid = TillUi.Get<DataGridView>(till, "dgvCart");
             grid.CurrentCell = grid.Rows[0].Cells["ProductName"];
-            Ui.Call(till, "dgvCart_KeyDown", null, new KeyEventArgs(Keys.Add));
-            Ui.Call(till, "dgvCart_KeyDown", null, new KeyEventArgs(Keys.Add));
-            Ui.Call(till, "dgvCart_KeyDown", null, new KeyEventArgs(Keys.Subtract));
+            TillUi.Call(till, "dgvCart_KeyDown", null, new KeyEventArgs(Keys.Add));
+            TillUi.Call(till, "dgvCart_KeyDown", null, new KeyEventArgs(Keys.Add));
+            TillUi.Call(till, "dgvCart_KeyDown", null, new KeyEventArgs(Keys.Subtract));
             Assert.Equal(3, Cart(till).First(i => i.ProductName == "Soap").Quantity);
             Assert.Equal("300.00", grid.Rows[0].Cells["LineTotal"].Value);
 
             int removeCol = grid.Columns["RemoveAction"].Index;
-            var seen = Ui.Drive(DialogResult.Yes, () => Ui.Call(till, "dgvCart_CellContentClick", null, new DataGridViewCellEventArgs(removeCol, 0)));
+            var seen = TillUi.Drive(DialogResult.Yes, () => TillUi.Call(till, "dgvCart_CellContentClick", null, new DataGridViewCellEventArgs(removeCol, 0)));
             Assert.Contains(seen, s => s.Contains("remove 'Soap'"));
             Assert.Equal("Rice", Cart(till).Single().ProductName);
             Assert.Equal("TOTAL: KES 750.00", Total(till));
 
-            Ui.Click(till, "btnClearSale");
+            TillUi.Click(till, "btnClearSale");
             Assert.Empty(Cart(till));
-            Assert.True(Ui.Get<Label>(till, "lblEmpty").Visible);
+            Assert.True(TillUi.Get<Label>(till, "lblEmpty").Visible);
             Assert.Equal("TOTAL: KES 0.00", Total(till));
         }
 
@@ -110,30 +110,30 @@ namespace DalriZo.Tests
             AddProduct(admin, "Sugar", 3);
             using var till = OpenTill(admin);
 
-            var seen = Ui.Drive(() => { Scan(till, "B-Soap", 3); Scan(till, "B-Salt"); Scan(till, "B-None"); });
+            var seen = TillUi.Drive(() => { Scan(till, "B-Soap", 3); Scan(till, "B-Salt"); Scan(till, "B-None"); });
             Assert.Equal(2, Cart(till).Single().Quantity);
             Assert.Contains(seen, s => s.Contains("Insufficient Stock") && s.Contains("Only 2 item(s)"));
             Assert.Contains(seen, s => s.Contains("Out of Stock") && s.Contains("'Salt'"));
             Assert.Contains(seen, s => s.Contains("Product Not Found"));
 
             // Stock sold elsewhere meanwhile: the + key rereads it.
-            Ui.Row($"UPDATE Products SET Stock = 1 WHERE Id = {soap} RETURNING Stock");
-            var grid = Ui.Get<DataGridView>(till, "dgvCart");
+            TillUi.Row($"UPDATE Products SET Stock = 1 WHERE Id = {soap} RETURNING Stock");
+            var grid = TillUi.Get<DataGridView>(till, "dgvCart");
             grid.CurrentCell = grid.Rows[0].Cells["ProductName"];
-            seen = Ui.Drive(() => Ui.Call(till, "dgvCart_KeyDown", null, new KeyEventArgs(Keys.Add)));
+            seen = TillUi.Drive(() => TillUi.Call(till, "dgvCart_KeyDown", null, new KeyEventArgs(Keys.Add)));
             Assert.Contains(seen, s => s.Contains("Only 1 item(s) are currently available"));
 
             // The quantity prompt refuses more than the stock and stays open.
-            Ui.Get<TextBox>(till, "txtBarcode").Text = "sug";
-            Ui.Get<ListBox>(till, "lstSuggestions").SelectedIndex = 0;
+            TillUi.Get<TextBox>(till, "txtBarcode").Text = "sug";
+            TillUi.Get<ListBox>(till, "lstSuggestions").SelectedIndex = 0;
             bool stayedOpen = false;
-            seen = Ui.Drive(() => Ui.Call(till, "lstSuggestions_Click", null, EventArgs.Empty),
+            seen = TillUi.Drive(() => TillUi.Call(till, "lstSuggestions_Click", null, EventArgs.Empty),
                 (typeof(QuantityPromptForm), f =>
                 {
-                    Ui.Get<NumericUpDown>(f, "numQuantity").Value = 4;
-                    Ui.Click(f, "btnOk");
+                    TillUi.Get<NumericUpDown>(f, "numQuantity").Value = 4;
+                    TillUi.Click(f, "btnOk");
                     stayedOpen = f.DialogResult == DialogResult.None;
-                    Ui.Click(f, "btnCancel");
+                    TillUi.Click(f, "btnCancel");
                 }));
             Assert.True(stayedOpen);
             Assert.Contains(seen, s => s.Contains("Only 3 Pieces are available"));
@@ -145,44 +145,44 @@ namespace DalriZo.Tests
         {
             var admin = TestDb.Fresh();
             using var till = OpenTill(admin);
-            var label = Ui.Get<Label>(till, "lblCustomer");
+            var label = TillUi.Get<Label>(till, "lblCustomer");
 
-            Ui.Drive(() => Ui.Click(till, "btnAddCustomer"), NewCustomer("Jane Wanjiru", "0712 345 678"));
+            TillUi.Drive(() => TillUi.Click(till, "btnAddCustomer"), NewCustomer("Jane Wanjiru", "0712 345 678"));
             Assert.Equal("Customer: Jane Wanjiru | 254712345678", label.Text);
 
-            Ui.Click(till, "btnClearSale");
+            TillUi.Click(till, "btnClearSale");
             bool picked = false;
-            Ui.Drive(() => Ui.Click(till, "btnAddCustomer"), (typeof(AddCustomerForm), f =>
+            TillUi.Drive(() => TillUi.Click(till, "btnAddCustomer"), (typeof(AddCustomerForm), f =>
             {
-                Ui.Get<TextBox>(f, "txtName").Text = "wanj";
-                var list = Ui.Get<ListBox>(f, "lstSuggestions");
+                TillUi.Get<TextBox>(f, "txtName").Text = "wanj";
+                var list = TillUi.Get<ListBox>(f, "lstSuggestions");
                 list.SelectedIndex = 0;
-                Ui.Call(f, "LstSuggestions_Click", null, EventArgs.Empty);
-                picked = Ui.Get<TextBox>(f, "txtPhone").ReadOnly;
-                Ui.Click(f, "btnSave");
+                TillUi.Call(f, "LstSuggestions_Click", null, EventArgs.Empty);
+                picked = TillUi.Get<TextBox>(f, "txtPhone").ReadOnly;
+                TillUi.Click(f, "btnSave");
             }));
             Assert.True(picked);
             Assert.Equal("Customer: Jane Wanjiru | 254712345678", label.Text);
 
-            Ui.Click(till, "btnClearSale");
+            TillUi.Click(till, "btnClearSale");
             bool nameOnlyStayedOpen = false;
-            var seen = Ui.Drive(() =>
+            var seen = TillUi.Drive(() =>
             {
-                Ui.Click(till, "btnAddCustomer");
-                Ui.Click(till, "btnAddCustomer");
+                TillUi.Click(till, "btnAddCustomer");
+                TillUi.Click(till, "btnAddCustomer");
             },
-                (typeof(AddCustomerForm), f => Ui.Click(f, "btnSave")),
+                (typeof(AddCustomerForm), f => TillUi.Click(f, "btnSave")),
                 (typeof(AddCustomerForm), f =>
                 {
-                    Ui.Get<TextBox>(f, "txtName").Text = "No Phone";
-                    Ui.Click(f, "btnSave");
+                    TillUi.Get<TextBox>(f, "txtName").Text = "No Phone";
+                    TillUi.Click(f, "btnSave");
                     nameOnlyStayedOpen = f.DialogResult == DialogResult.None;
                     f.DialogResult = DialogResult.Cancel;
                 }));
             Assert.True(nameOnlyStayedOpen);
             Assert.Contains(seen, s => s.Contains("Could not be saved"));
             Assert.Equal("Customer: None", label.Text);
-            Assert.Equal("254712345678", Ui.Row("SELECT group_concat(Phone) FROM Customers"));
+            Assert.Equal("254712345678", TillUi.Row("SELECT group_concat(Phone) FROM Customers"));
         }
 
         [Fact]
@@ -193,33 +193,33 @@ namespace DalriZo.Tests
             using var till = OpenTill(admin);
             Scan(till, "B-Soap", 5);
 
-            var seen = Ui.Drive(() => Ui.Click(till, "btnApplyDiscount"));
+            var seen = TillUi.Drive(() => TillUi.Click(till, "btnApplyDiscount"));
             Assert.Contains(seen, s => s.Contains("Full Edition Required"));
-            Assert.StartsWith("🔒", Ui.Get<Button>(till, "btnApplyDiscount").Text);
+            Assert.StartsWith("🔒", TillUi.Get<Button>(till, "btnApplyDiscount").Text);
 
             CartDiscount Choose(bool percent, string value)
             {
-                using var form = new DiscountForm(500m, Ui.Get<CartDiscount>(till, "_cartDiscount"));
+                using var form = new DiscountForm(500m, TillUi.Get<CartDiscount>(till, "_cartDiscount"));
                 form.Show();
-                Ui.Get<RadioButton>(form, percent ? "rbPercentage" : "rbFixedAmount").Checked = true;
-                Ui.Get<TextBox>(form, "txtDiscountValue").Text = value;
-                Ui.Click(form, "btnApply");
+                TillUi.Get<RadioButton>(form, percent ? "rbPercentage" : "rbFixedAmount").Checked = true;
+                TillUi.Get<TextBox>(form, "txtDiscountValue").Text = value;
+                TillUi.Click(form, "btnApply");
                 return form.SelectedDiscount;
             }
 
             // What btnApplyDiscount_Click does with the form's answer once unlocked.
-            Ui.Set(till, "_cartDiscount", Choose(false, "120"));
-            Ui.Call(till, "UpdateTotal");
-            Assert.Equal("-KES 120.00", Ui.Get<Label>(till, "lblDiscountValue").Text);
+            TillUi.Set(till, "_cartDiscount", Choose(false, "120"));
+            TillUi.Call(till, "UpdateTotal");
+            Assert.Equal("-KES 120.00", TillUi.Get<Label>(till, "lblDiscountValue").Text);
             Assert.Equal("TOTAL: KES 380.00", Total(till));
 
-            Ui.Set(till, "_cartDiscount", Choose(true, "10"));
-            Ui.Call(till, "UpdateTotal");
-            Assert.Equal("-KES 50.00", Ui.Get<Label>(till, "lblDiscountValue").Text);
+            TillUi.Set(till, "_cartDiscount", Choose(true, "10"));
+            TillUi.Call(till, "UpdateTotal");
+            Assert.Equal("-KES 50.00", TillUi.Get<Label>(till, "lblDiscountValue").Text);
             Assert.Equal("TOTAL: KES 450.00", Total(till));
 
             Pay(till, f => Cash(f, "450"));
-            Assert.Equal("500 50 450 450", Ui.Row("SELECT SubTotal, Discount, Total, AmountPaid FROM Sales"));
+            Assert.Equal("500 50 450 450", TillUi.Row("SELECT SubTotal, Discount, Total, AmountPaid FROM Sales"));
         }
 
         [Fact]
@@ -231,27 +231,27 @@ namespace DalriZo.Tests
             Assert.True(ServiceService.AddService("Screen fix", catId, 800));
             using var till = OpenTill(admin);
 
-            var seen = Ui.Drive(() => Ui.Click(till, "btnAddService"));
+            var seen = TillUi.Drive(() => TillUi.Click(till, "btnAddService"));
             Assert.Contains(seen, s => s.Contains("Full Edition Required"));
             Assert.Empty(Cart(till));
 
             using var form = new ServiceSelectionForm();
             form.Show();
-            var grid = Ui.Get<DataGridView>(form, "dgvServices");
+            var grid = TillUi.Get<DataGridView>(form, "dgvServices");
             Assert.Equal("Repairs", grid.Rows[0].Cells["Category"].Value);
             grid.CurrentCell = grid.Rows[0].Cells[0];
-            Ui.Click(form, "btnOk");
+            TillUi.Click(form, "btnOk");
             var service = form.SelectedService;
             Assert.Equal(("Screen fix", 800m), (service.Name, service.Price));
 
             // The line btnAddService_Click builds from the selection.
             Cart(till).Add(new SaleItem { ProductName = service.Name, Quantity = 1, Price = service.Price, IsService = true, ServiceCategory = service.CategoryName });
-            Ui.Call(till, "RefreshCart");
+            TillUi.Call(till, "RefreshCart");
             Assert.Equal("TOTAL: KES 800.00", Total(till));
             Pay(till, f => Cash(f, "800"));
 
-            Assert.Equal(" 1 Screen fix Repairs", Ui.Row("SELECT ProductId, IsService, ServiceName, ServiceCategory FROM SaleItems"));
-            Assert.Equal("0", Ui.Row("SELECT COUNT(*) FROM StockMovements"));
+            Assert.Equal(" 1 Screen fix Repairs", TillUi.Row("SELECT ProductId, IsService, ServiceName, ServiceCategory FROM SaleItems"));
+            Assert.Equal("0", TillUi.Row("SELECT COUNT(*) FROM StockMovements"));
         }
 
         [Fact]
@@ -268,9 +268,9 @@ namespace DalriZo.Tests
             Assert.NotNull(done);
             Assert.DoesNotContain(seen, s => s.Contains("Could Not Be Completed"));
             Assert.Empty(Cart(till));
-            Assert.Equal("300 300 0 Paid Cash 300 0", Ui.Row("SELECT Total, AmountPaid, Balance, Status, PaymentMethod, CashAmount, MpesaAmount FROM Sales"));
-            Assert.Equal("300 300 0", Ui.Row("SELECT AmountPaid, CashAmount, MpesaAmount FROM SalePayments"));
-            Assert.Equal("7", Ui.Row($"SELECT Stock FROM Products WHERE Id = {soap}"));
+            Assert.Equal("300 300 0 Paid Cash 300 0", TillUi.Row("SELECT Total, AmountPaid, Balance, Status, PaymentMethod, CashAmount, MpesaAmount FROM Sales"));
+            Assert.Equal("300 300 0", TillUi.Row("SELECT AmountPaid, CashAmount, MpesaAmount FROM SalePayments"));
+            Assert.Equal("7", TillUi.Row($"SELECT Stock FROM Products WHERE Id = {soap}"));
         }
 
         [Fact]
@@ -283,24 +283,24 @@ namespace DalriZo.Tests
             Scan(till, "B-Soap", 3);
             Pay(till, f =>
             {
-                Ui.Click(f, "pnlMpesaMethod", "pnlMpesaMethod_Click");
-                Ui.Get<TextBox>(f, "txtMpesaAmount").Text = "300";
-                Ui.Get<TextBox>(f, "txtmpesaCode").Text = " QAB12CD34E ";
+                TillUi.Click(f, "pnlMpesaMethod", "pnlMpesaMethod_Click");
+                TillUi.Get<TextBox>(f, "txtMpesaAmount").Text = "300";
+                TillUi.Get<TextBox>(f, "txtmpesaCode").Text = " QAB12CD34E ";
             });
 
             Scan(till, "B-Soap", 3);
             var (_, change, _) = Pay(till, f =>
             {
-                Ui.Click(f, "pnlMixedMethod", "pnlMixedMethod_Click");
+                TillUi.Click(f, "pnlMixedMethod", "pnlMixedMethod_Click");
                 Cash(f, "150");
-                Ui.Get<TextBox>(f, "txtMpesaAmount").Text = "200";
-                Ui.Get<TextBox>(f, "txtmpesaCode").Text = "QXY98ZT76W";
+                TillUi.Get<TextBox>(f, "txtMpesaAmount").Text = "200";
+                TillUi.Get<TextBox>(f, "txtmpesaCode").Text = "QXY98ZT76W";
             });
             Assert.Equal("KES 50.00", change);
 
             const string sql = "SELECT s.PaymentMethod, s.Status, p.CashAmount, p.MpesaAmount, p.MpesaCode, p.AmountPaid FROM Sales s JOIN SalePayments p ON p.SaleId = s.Id WHERE s.Id = ";
-            Assert.Equal("Mpesa Paid 0 300 QAB12CD34E 300", Ui.Row(sql + "1"));
-            Assert.Equal("Split Paid 100 200 QXY98ZT76W 300", Ui.Row(sql + "2"));
+            Assert.Equal("Mpesa Paid 0 300 QAB12CD34E 300", TillUi.Row(sql + "1"));
+            Assert.Equal("Split Paid 100 200 QXY98ZT76W 300", TillUi.Row(sql + "2"));
         }
 
         [Fact]
@@ -310,21 +310,21 @@ namespace DalriZo.Tests
             AddProduct(admin, "Soap", 10);
             using var till = OpenTill(admin);
             Scan(till, "B-Soap", 3);
-            Ui.Drive(() => Ui.Click(till, "btnAddCustomer"), NewCustomer("Otieno", "0722000111"));
+            TillUi.Drive(() => TillUi.Click(till, "btnAddCustomer"), NewCustomer("Otieno", "0722000111"));
 
             string status = null;
             var (_, _, done) = Pay(till, f =>
             {
                 Cash(f, "120");
-                Ui.Get<TextBox>(f, "txtNotes").Text = "pays Friday";
-                status = Ui.Get<Label>(f, "lblSaleStatusValue").Text;
+                TillUi.Get<TextBox>(f, "txtNotes").Text = "pays Friday";
+                status = TillUi.Get<Label>(f, "lblSaleStatusValue").Text;
             });
             Assert.Equal("Partial Payment", status);
             Assert.NotNull(done);
 
-            Assert.Equal("120 180 Partial pays Friday Otieno", Ui.Row("SELECT s.AmountPaid, s.Balance, s.Status, s.Notes, u.Name FROM Sales s JOIN Customers u ON u.Id = s.CustomerId"));
-            Assert.Equal("120", Ui.Row("SELECT AmountPaid FROM SalePayments"));
-            Assert.Equal("Customer: None", Ui.Get<Label>(till, "lblCustomer").Text);
+            Assert.Equal("120 180 Partial pays Friday Otieno", TillUi.Row("SELECT s.AmountPaid, s.Balance, s.Status, s.Notes, u.Name FROM Sales s JOIN Customers u ON u.Id = s.CustomerId"));
+            Assert.Equal("120", TillUi.Row("SELECT AmountPaid FROM SalePayments"));
+            Assert.Equal("Customer: None", TillUi.Get<Label>(till, "lblCustomer").Text);
         }
 
         [Fact]
@@ -336,28 +336,28 @@ namespace DalriZo.Tests
             Scan(till, "B-Soap", 4);
 
             bool optionsStayedOpen = false;
-            var seen = Ui.Drive(() => Ui.Click(till, "btnPayment"),
-                (typeof(CheckoutOptionsForm), f => { Ui.Click(f, "btnCreditSale"); optionsStayedOpen = f.DialogResult == DialogResult.None; Ui.Click(f, "btnCancel"); }));
+            var seen = TillUi.Drive(() => TillUi.Click(till, "btnPayment"),
+                (typeof(CheckoutOptionsForm), f => { TillUi.Click(f, "btnCreditSale"); optionsStayedOpen = f.DialogResult == DialogResult.None; TillUi.Click(f, "btnCancel"); }));
             Assert.True(optionsStayedOpen);
             Assert.Contains(seen, s => s.Contains("Full Edition Required"));
 
             using var credit = new CreditSaleCompleteForm(Cart(till).ToList(), 400m, 0m, 400m, null);
             credit.Show();
-            seen = Ui.Drive(() =>
+            seen = TillUi.Drive(() =>
             {
-                Ui.Click(credit, "btnConfirmCreditSale");
-                Ui.Click(credit, "btnCustomerAction");
-                Ui.Click(credit, "btnConfirmCreditSale");
+                TillUi.Click(credit, "btnConfirmCreditSale");
+                TillUi.Click(credit, "btnCustomerAction");
+                TillUi.Click(credit, "btnConfirmCreditSale");
             }, NewCustomer("Akinyi", "254733444555"));
             Assert.Contains(seen, s => s.Contains("Customer Required"));
             Assert.Equal(DialogResult.OK, credit.DialogResult);
 
             // What btnPayment_Click does after the credit form returns OK.
-            Ui.Set(till, "_selectedCustomer", credit.SelectedCustomer);
-            int unpaidId = (int)Ui.Call(till, "ProcessCreditSale", 400m, 400m);
+            TillUi.Set(till, "_selectedCustomer", credit.SelectedCustomer);
+            int unpaidId = (int)TillUi.Call(till, "ProcessCreditSale", 400m, 400m);
 
-            Assert.Equal("400 0 Akinyi 4 -4", Ui.Row($"SELECT u.Total, u.IsPaid, c.Name, i.Quantity, m.QuantityChange FROM UnpaidSales u JOIN Customers c ON c.Id = u.CustomerId JOIN UnpaidSaleItems i ON i.UnpaidSaleId = u.Id JOIN StockMovements m ON m.UnpaidSaleId = u.Id WHERE u.Id = {unpaidId}"));
-            Assert.Equal("6 0", Ui.Row($"SELECT Stock, (SELECT COUNT(*) FROM Sales) FROM Products WHERE Id = {soap}"));
+            Assert.Equal("400 0 Akinyi 4 -4", TillUi.Row($"SELECT u.Total, u.IsPaid, c.Name, i.Quantity, m.QuantityChange FROM UnpaidSales u JOIN Customers c ON c.Id = u.CustomerId JOIN UnpaidSaleItems i ON i.UnpaidSaleId = u.Id JOIN StockMovements m ON m.UnpaidSaleId = u.Id WHERE u.Id = {unpaidId}"));
+            Assert.Equal("6 0", TillUi.Row($"SELECT Stock, (SELECT COUNT(*) FROM Sales) FROM Products WHERE Id = {soap}"));
         }
 
         [Fact]
@@ -366,7 +366,7 @@ namespace DalriZo.Tests
             var admin = TestDb.Fresh();
             int soap = AddProduct(admin, "Soap", 10);
             using var till = OpenTill(admin);
-            var seen = Ui.Drive(() => Ui.Click(till, "btnAddManualSale"));
+            var seen = TillUi.Drive(() => TillUi.Click(till, "btnAddManualSale"));
             Assert.Contains(seen, s => s.Contains("Full Edition Required"));
 
             var day = DateTime.Today.AddDays(-9);
@@ -374,27 +374,27 @@ namespace DalriZo.Tests
             {
                 var form = new AddPastSaleFom(admin);
                 form.Show();
-                var products = Ui.Get<ComboBox>(form, "cmbProducts");
+                var products = TillUi.Get<ComboBox>(form, "cmbProducts");
                 products.SelectedItem = products.Items.Cast<Product>().Single(p => p.Id == soap);
-                Ui.Get<TextBox>(form, "txtQty").Text = qty.ToString();
-                Ui.Click(form, "btnAddProduct");
-                Ui.Get<DateTimePicker>(form, "dtSaleDate").Value = day;
-                Ui.Get<RadioButton>(form, paid ? "rbPaid" : "rbUnpaid").Checked = true;
-                Ui.Drive(() =>
+                TillUi.Get<TextBox>(form, "txtQty").Text = qty.ToString();
+                TillUi.Click(form, "btnAddProduct");
+                TillUi.Get<DateTimePicker>(form, "dtSaleDate").Value = day;
+                TillUi.Get<RadioButton>(form, paid ? "rbPaid" : "rbUnpaid").Checked = true;
+                TillUi.Drive(() =>
                 {
-                    if (!paid) Ui.Click(form, "btnAddCustomer");
-                    Ui.Click(form, "btnSave");
+                    if (!paid) TillUi.Click(form, "btnAddCustomer");
+                    TillUi.Click(form, "btnSave");
                 }, dialogs);
                 Assert.False(form.Visible);
             }
 
-            PastSale(true, 2, (typeof(CheckoutPaymentForm), f => { Cash((CheckoutPaymentForm)f, "500"); Ui.Click(f, "btnCompleteSale"); }));
+            PastSale(true, 2, (typeof(CheckoutPaymentForm), f => { Cash((CheckoutPaymentForm)f, "500"); TillUi.Click(f, "btnCompleteSale"); }));
             PastSale(false, 3, NewCustomer("Kamau", "0711222333"));
 
             string d = day.ToString("yyyy-MM-dd");
-            Assert.Equal($"{d} 200 200 200 Paid", Ui.Row("SELECT DATE(SaleDate), Total, AmountPaid, CashAmount, Status FROM Sales"));
-            Assert.Equal($"{d} 300 0 Kamau", Ui.Row("SELECT DATE(InvoiceDate), Total, IsPaid, c.Name FROM UnpaidSales u JOIN Customers c ON c.Id = u.CustomerId"));
-            Assert.Equal("5", Ui.Row($"SELECT Stock FROM Products WHERE Id = {soap}"));
+            Assert.Equal($"{d} 200 200 200 Paid", TillUi.Row("SELECT DATE(SaleDate), Total, AmountPaid, CashAmount, Status FROM Sales"));
+            Assert.Equal($"{d} 300 0 Kamau", TillUi.Row("SELECT DATE(InvoiceDate), Total, IsPaid, c.Name FROM UnpaidSales u JOIN Customers c ON c.Id = u.CustomerId"));
+            Assert.Equal("5", TillUi.Row($"SELECT Stock FROM Products WHERE Id = {soap}"));
         }
 
         [Fact]
@@ -406,22 +406,22 @@ namespace DalriZo.Tests
             Scan(till, "B-Soap", 4);
             Pay(till, f => Cash(f, "400"));
 
-            var seen = Ui.Drive(() => Ui.Click(till, "btnRecordExpenses"), (typeof(ExpenseForm), f =>
+            var seen = TillUi.Drive(() => TillUi.Click(till, "btnRecordExpenses"), (typeof(ExpenseForm), f =>
             {
-                Ui.Get<ComboBox>(f, "cmbCategory").Text = "Transport";
-                Ui.Get<TextBox>(f, "txtAmount").Text = "150";
-                Ui.Get<TextBox>(f, "txtDescription").Text = "Delivery boda";
-                Ui.Click(f, "btnSave");
+                TillUi.Get<ComboBox>(f, "cmbCategory").Text = "Transport";
+                TillUi.Get<TextBox>(f, "txtAmount").Text = "150";
+                TillUi.Get<TextBox>(f, "txtDescription").Text = "Delivery boda";
+                TillUi.Click(f, "btnSave");
             }));
             Assert.Contains(seen, s => s.Contains("Expense of KES 150.00 recorded"));
             Assert.Equal(new[] { "Transport" }, ExpenseService.GetCategories());
 
             string listed = null;
             using var management = new ManagementForm(admin);
-            Ui.Drive(() => Ui.Call(management, "ExpensesReportsLauncher_Click", null, EventArgs.Empty), (typeof(ExpensesReportForm), f =>
+            TillUi.Drive(() => TillUi.Call(management, "ExpensesReportsLauncher_Click", null, EventArgs.Empty), (typeof(ExpensesReportForm), f =>
             {
-                var row = Ui.Get<DataGridView>(f, "dgvExpenses").Rows[0];
-                listed = string.Join("|", row.Cells.Cast<DataGridViewCell>().Select(x => x.Value)) + " " + Ui.Text(f);
+                var row = TillUi.Get<DataGridView>(f, "dgvExpenses").Rows[0];
+                listed = string.Join("|", row.Cells.Cast<DataGridViewCell>().Select(x => x.Value)) + " " + TillUi.Text(f);
                 f.Close();
             }));
             Assert.Contains($"{DateTime.Today:dd/MM/yyyy}|Transport|Delivery boda|150.00|admin", listed);
@@ -429,14 +429,14 @@ namespace DalriZo.Tests
 
             using var report = new ReportsForm(admin);
             report.Show();
-            Ui.Click(report, "btnLoadReport");
-            Assert.Equal("Total Expenses: KES 150.00", Ui.Get<Label>(report, "lblTotalExpenses").Text);
-            Assert.Equal("Net Income: KES 250.00", Ui.Get<Label>(report, "lblNetIncome").Text);
+            TillUi.Click(report, "btnLoadReport");
+            Assert.Equal("Total Expenses: KES 150.00", TillUi.Get<Label>(report, "lblTotalExpenses").Text);
+            Assert.Equal("Net Income: KES 250.00", TillUi.Get<Label>(report, "lblNetIncome").Text);
 
-            Assert.Contains(Ui.Drive(() => Ui.Call(management, "DashboardLauncher_Click", null, EventArgs.Empty)), s => s.Contains("Full Edition Required"));
+            Assert.Contains(TillUi.Drive(() => TillUi.Call(management, "DashboardLauncher_Click", null, EventArgs.Empty)), s => s.Contains("Full Edition Required"));
             using var dashboard = new DashboardForm();
             dashboard.Show();
-            Assert.Equal("KES 150.00", Ui.Get<Label>(dashboard, "lblTodayExpenses").Text);
+            Assert.Equal("KES 150.00", TillUi.Get<Label>(dashboard, "lblTodayExpenses").Text);
             Assert.Equal(250m, ReportingService.GetNetIncome(DateTime.Today, DateTime.Today));
         }
 
@@ -453,7 +453,7 @@ namespace DalriZo.Tests
             Assert.Null(done);
             Assert.Contains(seen, s => s.Contains("A customer must be selected for a partial payment."));
             Assert.Equal(3, Cart(till).Single().Quantity);
-            Assert.Equal("0 0", Ui.Row("SELECT (SELECT COUNT(*) FROM Sales), (SELECT COUNT(*) FROM StockMovements)"));
+            Assert.Equal("0 0", TillUi.Row("SELECT (SELECT COUNT(*) FROM Sales), (SELECT COUNT(*) FROM StockMovements)"));
         }
 
         [Fact]
@@ -471,18 +471,18 @@ namespace DalriZo.Tests
             // M-PESA gives no change, so paying more than the total by M-PESA alone is refused.
             (seen, _, done) = Pay(till, f =>
             {
-                Ui.Click(f, "pnlMpesaMethod", "pnlMpesaMethod_Click");
-                Ui.Get<TextBox>(f, "txtMpesaAmount").Text = "350";
+                TillUi.Click(f, "pnlMpesaMethod", "pnlMpesaMethod_Click");
+                TillUi.Get<TextBox>(f, "txtMpesaAmount").Text = "350";
             });
             Assert.Contains(seen, s => s.Contains("Payment amount cannot exceed the sale total."));
             Assert.Null(done);
             Assert.Equal(3, Cart(till).Single().Quantity);
-            Assert.Equal("0", Ui.Row("SELECT COUNT(*) FROM Sales"));
+            Assert.Equal("0", TillUi.Row("SELECT COUNT(*) FROM Sales"));
         }
     }
 
     // Reflection over the forms' private controls and handlers, and a driver for their modal dialogs.
-    internal static class Ui
+    internal static class TillUi
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
