@@ -728,9 +728,10 @@ namespace DalriZo.Forms
                 return;
 
             // Closes this console, then the form that owns it, if there is one; with no owner,
-            // only the console closes.
+            // only the console closes. The owner closes once this dialog's loop has ended: under
+            // Mono, closing it from inside that loop ends only the dialog and leaves no window.
             Close();
-            Owner?.Close();
+            Owner?.BeginInvoke(new Action(Owner.Close));
         }
         /// <summary>
         /// Same gate-then-open shape as the other locked launchers; DashboardForm takes no user.
