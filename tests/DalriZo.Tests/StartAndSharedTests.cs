@@ -48,9 +48,9 @@ namespace DalriZo.Tests
         [Fact]
         public void MessageAndQuestionBoxesCloseWithThePressedButton()
         {
-            Assert.Equal(DialogResult.Yes, Ui.Press("btnYes", () => CustomQuestionBox.ShowBox("Q", "Go on?"), out _));
-            Assert.Equal(DialogResult.No, Ui.Press("btnNo", () => CustomQuestionBox.ShowBox("Q", "Go on?"), out _));
-            Ui.Press("btnOk", () => { CustomMessageBox.ShowBox("Saved", "All done.", CustomMessageType.Success); return DialogResult.OK; }, out var seen);
+            Assert.Equal(DialogResult.Yes, StartUi.Press("btnYes", () => CustomQuestionBox.ShowBox("Q", "Go on?"), out _));
+            Assert.Equal(DialogResult.No, StartUi.Press("btnNo", () => CustomQuestionBox.ShowBox("Q", "Go on?"), out _));
+            StartUi.Press("btnOk", () => { CustomMessageBox.ShowBox("Saved", "All done.", CustomMessageType.Success); return DialogResult.OK; }, out var seen);
             Assert.Equal(new[] { "Saved: All done. ✔  Saved" }, seen);
         }
 
@@ -99,27 +99,27 @@ namespace DalriZo.Tests
             int register = 0, login = 0, logout = 0;
             var boxes = new List<string>();
 
-            Ui.Drive(() => typeof(Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null), f =>
+            StartUi.Drive(() => typeof(Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null), f =>
             {
                 if (f is RegisterForm)
                 {
-                    if (register > 0) Ui.Fill(f, "txtUsername", "Admin", "txtPassword", "pw1", "txtConfirmPassword", register == 1 ? "pw2" : "pw1",
+                    if (register > 0) StartUi.Fill(f, "txtUsername", "Admin", "txtPassword", "pw1", "txtConfirmPassword", register == 1 ? "pw2" : "pw1",
                         "txtBusinessName", "Duka", "txtBusinessLocation", "Nairobi", "txtPhoneNumber", "0712345678");
                     register++;
-                    Ui.Click(f, "btnRegister");
+                    StartUi.Click(f, "btnRegister");
                 }
                 else if (f is LoginForm)
                 {
                     if (login++ == 2) { f.Close(); return; }
-                    Ui.Fill(f, "txtUsername", "Admin", "txtPassword", login == 1 ? "wrong" : "pw1");
-                    Ui.Click(f, "btnLogin");
+                    StartUi.Fill(f, "txtUsername", "Admin", "txtPassword", login == 1 ? "wrong" : "pw1");
+                    StartUi.Click(f, "btnLogin");
                 }
-                else if (f is MainForm) Ui.Click(f, "btnManagementPreview");
-                else if (f is ManagementForm && logout++ == 0) { Ui.Click(f, "btnNavSecurity"); Ui.UserClick(f, "Logout"); }
+                else if (f is MainForm) StartUi.Click(f, "btnManagementPreview");
+                else if (f is ManagementForm && logout++ == 0) { StartUi.Click(f, "btnNavSecurity"); StartUi.UserClick(f, "Logout"); }
                 else
                 {
                     boxes.Add(f.Text);
-                    Ui.Click(f, f is CustomQuestionBox ? "btnYes" : f is CustomMessageBox ? "btnOk" : "btnClose");
+                    StartUi.Click(f, f is CustomQuestionBox ? "btnYes" : f is CustomMessageBox ? "btnOk" : "btnClose");
                 }
             });
 
@@ -139,15 +139,15 @@ namespace DalriZo.Tests
             Assert.False(cashier.BusinessProfileCompleted);
             int tries = 0;
 
-            var seen = Ui.Drive(() => { using var m = new ManagementForm(cashier); m.Show(); m.Close(); }, f =>
+            var seen = StartUi.Drive(() => { using var m = new ManagementForm(cashier); m.Show(); m.Close(); }, f =>
             {
-                if (f is CustomMessageBox) Ui.Click(f, "btnOk");
+                if (f is CustomMessageBox) StartUi.Click(f, "btnOk");
                 else if (f is BusinessProfileUpdateForm && tries++ == 0) f.Close();
                 else if (f is BusinessProfileUpdateForm)
                 {
                     // Second pass saves the blank form; the third fills it in.
-                    if (tries == 3) Ui.Fill(f, "txtBusinessName", "Till Shop", "txtPhoneNumber", "0711111111", "txtBusinessLocation", "Mombasa");
-                    Ui.Click(f, "btnSave");
+                    if (tries == 3) StartUi.Fill(f, "txtBusinessName", "Till Shop", "txtPhoneNumber", "0711111111", "txtBusinessLocation", "Mombasa");
+                    StartUi.Click(f, "btnSave");
                 }
             });
 
@@ -169,20 +169,20 @@ namespace DalriZo.Tests
             void Toggle(string name)
             {
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => ((User)r.DataBoundItem).Username == name).Cells[0];
-                seen.AddRange(Dialogs.Run(() => Ui.Click(users, "btnToggleStatus")));
+                seen.AddRange(Dialogs.Run(() => StartUi.Click(users, "btnToggleStatus")));
             }
             bool CanSignIn(string name, string pw)
             {
                 using var login = new LoginForm();
                 login.Show();
-                Ui.Fill(login, "txtUsername", name, "txtPassword", pw);
-                Dialogs.Run(() => Ui.Click(login, "btnLogin"));
+                StartUi.Fill(login, "txtUsername", name, "txtPassword", pw);
+                Dialogs.Run(() => StartUi.Click(login, "btnLogin"));
                 return login.LoggedInUser != null;
             }
 
-            Ui.Fill(users, "txtUsername", " Jane ", "txtPassword", "pw");
+            StartUi.Fill(users, "txtUsername", " Jane ", "txtPassword", "pw");
             ((ComboBox)Dialogs.AllControls(users).Single(c => c.Name == "cmbRole")).SelectedItem = "Cashier";
-            seen.AddRange(Dialogs.Run(() => Ui.Click(users, "btnAddUser")));
+            seen.AddRange(Dialogs.Run(() => StartUi.Click(users, "btnAddUser")));
             Assert.Equal(new[] { "admin", "jane" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((User)r.DataBoundItem).Username));
             Assert.True(CanSignIn("jane", "pw"));
             Toggle("jane");
@@ -199,7 +199,7 @@ namespace DalriZo.Tests
             grid = Dialogs.AllControls(stale).OfType<DataGridView>().Single();
             UserService.ToggleUserStatus(AuthService.Login("boss", "pw"), admin.Id, false);
             grid.CurrentCell = grid.Rows[2].Cells[0];
-            seen.AddRange(Dialogs.Run(() => Ui.Click(stale, "btnToggleStatus")));
+            seen.AddRange(Dialogs.Run(() => StartUi.Click(stale, "btnToggleStatus")));
             Assert.NotNull(AuthService.Login("boss", "pw"));
 
             Assert.Equal(new[] { "User Added", "Operation Not Allowed", "Operation Blocked" }, seen.Select(s => s.Substring(0, s.IndexOf(':'))));
@@ -215,7 +215,7 @@ namespace DalriZo.Tests
             UserService.AddUser(admin, new User { Username = "later", Password = "pw", Role = "Cashier", IsActive = true });
 
             // Mono's OpenFileDialog is a window of its own: type the path in its file name box and press Open.
-            Ui.Drive(BackupService.Restore, f =>
+            StartUi.Drive(BackupService.Restore, f =>
             {
                 var open = Dialogs.AllControls(f).OfType<Button>().First(b => b.Text == "Open");
                 Dialogs.AllControls(f).OfType<ComboBox>().Single(c => c.Top == open.Top).Text = backup;
@@ -235,11 +235,11 @@ namespace DalriZo.Tests
             using (var m = new ManagementForm(admin))
             {
                 m.Show();
-                Ui.Click(m, "btnNavSecurity");
-                seen.AddRange(Dialogs.Run(() => Ui.Click(m, "Restart"), DialogResult.No));
-                Ui.Click(m, "btnNavAboutSoftware");
-                seen.AddRange(Dialogs.Run(() => Ui.Click(m, "Learn More"), DialogResult.Cancel));
-                seen.AddRange(Dialogs.Run(() => Ui.Click(m, "See Improvements"), DialogResult.Cancel));
+                StartUi.Click(m, "btnNavSecurity");
+                seen.AddRange(Dialogs.Run(() => StartUi.Click(m, "Restart"), DialogResult.No));
+                StartUi.Click(m, "btnNavAboutSoftware");
+                seen.AddRange(Dialogs.Run(() => StartUi.Click(m, "Learn More"), DialogResult.Cancel));
+                seen.AddRange(Dialogs.Run(() => StartUi.Click(m, "See Improvements"), DialogResult.Cancel));
                 Assert.True(m.Visible);
                 m.Close();
             }
@@ -252,7 +252,7 @@ namespace DalriZo.Tests
         private static string ApplicationInfoTitle() => DalriZo.Common.ApplicationInfo.AboutTitle;
     }
 
-    internal static class Ui
+    internal static class StartUi
     {
         public static void Click(Control root, string nameOrText) =>
             Dialogs.AllControls(root).OfType<Button>().First(b => b.Name == nameOrText || b.Text == nameOrText).PerformClick();
