@@ -137,8 +137,8 @@ namespace DalriZo.Tests
             var admin = TestDb.Fresh();
             using var f = new InventoryForm(admin);
             string template = Tmp("template.xlsx"), update = Tmp("update.xlsx"), export = Tmp("export.xlsx");
-            var seen = Modals(() => { f.Show(); Click(f, "btnDownloadTemplate"); }, d => SaveOrOpen(d, template));
-            seen.AddRange(Modals(() => Click(f, "btnImportCsv"), d => SaveOrOpen(d, template)));
+            var seen = Modals(() => { f.Show(); Click(f, "btnDownloadTemplate"); }, d => FileDialogs.Choose(d, template));
+            seen.AddRange(Modals(() => Click(f, "btnImportCsv"), d => FileDialogs.Choose(d, template)));
             Has(seen, "Template downloaded successfully.", "2 new products imported.");
             Assert.Equal(2, C<DataGridView>(f, "dgvProducts").Rows.Count);
 
@@ -152,7 +152,7 @@ namespace DalriZo.Tests
                     ws.Cell(4, col).Value = XLCellValue.FromObject(v);
                 wb.SaveAs(update);
             }
-            seen = Modals(() => Click(f, "btnImportCsv"), d => SaveOrOpen(d, update));
+            seen = Modals(() => Click(f, "btnImportCsv"), d => FileDialogs.Choose(d, update));
             Has(seen, "1 new products imported.\n1 existing products updated.\n1 unchanged products skipped.");
             var p1 = ProductService.GetAllProducts().Single(p => p.Barcode == "SMP001");
             Assert.Equal((15, 160m), (p1.Stock, p1.Price));
@@ -160,7 +160,7 @@ namespace DalriZo.Tests
                 Assert.Equal(new[] { "IMPORT:10", "IMPORT:20", "IMPORT_ADJUSTMENT:5" },
                     c.Query<string>("SELECT MovementType || ':' || QuantityChange FROM StockMovements ORDER BY Id"));
 
-            seen = Modals(() => Click(f, "btnExportCsv"), d => SaveOrOpen(d, export));
+            seen = Modals(() => Click(f, "btnExportCsv"), d => FileDialogs.Choose(d, export));
             Has(seen, "Products exported successfully.");
             using var back = new XLWorkbook(export);
             Assert.Equal(new[] { "Cable|CBL1|0", "Sample Product 1|SMP001|15", "Sample Product 2|SMP002|20" },
@@ -448,7 +448,7 @@ namespace DalriZo.Tests
                 new object[] { "Brush", "BR1", 3, 6, 4, "Piece", "Tools" },
                 new object[] { "Comb", "CB1", 2, "abc", 1, "Piece", "Tools" });
             using var f = new InventoryForm(admin);
-            var seen = Modals(() => { f.Show(); Click(f, "btnImportCsv"); }, d => SaveOrOpen(d, bad));
+            var seen = Modals(() => { f.Show(); Click(f, "btnImportCsv"); }, d => FileDialogs.Choose(d, bad));
             Assert.Contains(seen, s => s.StartsWith("Import Error") && s.Contains("Row 4: Invalid Price."));
             var soap = ProductService.GetAllProducts().Single();
             Assert.Equal((5, 20m), (soap.Stock, soap.Price));
@@ -492,15 +492,6 @@ namespace DalriZo.Tests
 
         public static void Call(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-
-        // Types the path into Mono's file dialog and presses Save/Open.
-        public static bool SaveOrOpen(Form d, string path)
-        {
-            if (!d.GetType().FullName.Contains("CommonDialog")) return false;
-            Dialogs.AllControls(d).OfType<ComboBox>().First(c => !c.Text.Contains("(*")).Text = path;
-            d.BeginInvoke((Action)(() => Dialogs.AllControls(d).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick()));
-            return true;
-        }
 
         // Like Dialogs.Run, but each modal window goes once to `act` (its clicks that open windows go through
         // BeginInvoke, so the tick returns first); the rest are recorded and closed with `answer`.

@@ -1,6 +1,3 @@
-using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using DalriZo.Forms;
@@ -10,16 +7,16 @@ using Settings = DalriZo.Properties.Settings;
 
 namespace DalriZo.Tests
 {
-    public class LicenceUpdateTrackingTests : IClassFixture<LicenceUpdateStandIns>
+    public class LicenceUpdateTrackingTests : IClassFixture<StandIn>
     {
-        private readonly LicenceUpdateStandIns servers;
+        private readonly StandIn servers;
 
-        public LicenceUpdateTrackingTests(LicenceUpdateStandIns servers)
+        public LicenceUpdateTrackingTests(StandIn servers)
         {
             this.servers = servers;
-            Settings.Default["LicenseBaseUrl"] = servers.Url(servers.Port, "pos_api/");
-            Settings.Default["TrackingUrl"] = servers.Url(servers.Port, "pos_api/track-installation.php");
-            Settings.Default["UpdateUrl"] = servers.Url(servers.Port, "pos_api/check-update.php");
+            Settings.Default["LicenseBaseUrl"] = servers.Url + "pos_api/";
+            Settings.Default["TrackingUrl"] = servers.Url + "pos_api/track-installation.php";
+            Settings.Default["UpdateUrl"] = servers.Url + "pos_api/check-update.php";
         }
 
         private static bool EnsureLicenseValid() =>
@@ -83,19 +80,18 @@ namespace DalriZo.Tests
         public void TillSendsInstallationAtStartAndEveryFifteenMinutes()
         {
             var admin = TestDb.Fresh();
-            int before = servers.Tracked().Count;
+            int before = servers.Log("tracking.jsonl").Count;
             using var main = OpenTill(admin);
-            LicenceUpdateModals.PumpUntil(() => servers.Tracked().Count == before + 1 && !(bool)Field(main, "_installationTrackingInProgress"));
-            var sent = servers.Tracked().Last();
-            Assert.Equal("admin", sent["username"]);
-            Assert.Equal("Test Shop", sent["businessName"]);
-            Assert.Equal(LicenseService.GetMachineFingerprint(), sent["machineId"]);
+            LicenceUpdateModals.PumpUntil(() => servers.Log("tracking.jsonl").Count == before + 1 && !(bool)Field(main, "_installationTrackingInProgress"));
+            var sent = servers.Log("tracking.jsonl").Last();
+            Assert.Equal(("admin", "Test Shop", LicenseService.GetMachineFingerprint()),
+                (sent.GetProperty("username").GetString(), sent.GetProperty("businessName").GetString(), sent.GetProperty("machineId").GetString()));
 
             var timer = (System.Windows.Forms.Timer)Field(main, "_installationTrackingTimer");
             Assert.Equal(900000, timer.Interval);
             Assert.True(timer.Enabled);
             typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
-            LicenceUpdateModals.PumpUntil(() => servers.Tracked().Count == before + 2);
+            LicenceUpdateModals.PumpUntil(() => servers.Log("tracking.jsonl").Count == before + 2);
             main.Close();
         }
 
@@ -103,7 +99,10 @@ namespace DalriZo.Tests
         public void CheckForUpdatesTellsTheUserAndDownloadsANewerVersion()
         {
             var admin = TestDb.Fresh();
-            Settings.Default["UpdateUrl"] = servers.Url(servers.NewerPort, "pos_api/check-update.php");
+            string update = Path.Combine(servers.Dir, $"DalriZo-{Guid.NewGuid():N}.exe");
+            File.WriteAllBytes(update, new byte[1 << 20]);
+            using var newer = new StandIn($"--update-version 99.0.0 --update-file \"{update}\"");
+            Settings.Default["UpdateUrl"] = newer.Url + "pos_api/check-update.php";
             using var main = OpenTill(admin);
             var btn = (Button)main.Controls.Find("btnCheckUpdates", true)[0];
             LicenceUpdateModals.PumpUntil(() => btn.Text == "Update Available");
@@ -128,76 +127,19 @@ namespace DalriZo.Tests
             Assert.Equal(new[] { "shown", "Downloading version 99.0.0..." }, progress.Take(2));
             Assert.Equal(new[] { "100%", "Download complete." }, progress.Skip(progress.Count - 2));
             Assert.Contains(progress, p => p.EndsWith("%") && p != "100%");
-            string file = Path.Combine(Path.GetTempPath(), Path.GetFileName(servers.UpdateFile));
+            string file = Path.Combine(Path.GetTempPath(), Path.GetFileName(update));
             Assert.Contains(seen, s => s.Contains(file));
-            Assert.Equal(File.ReadAllBytes(servers.UpdateFile), File.ReadAllBytes(file));
+            Assert.Equal(File.ReadAllBytes(update), File.ReadAllBytes(file));
             File.Delete(file);
 
-            Settings.Default["UpdateUrl"] = servers.Url(servers.Port, "pos_api/check-update.php");
+            Settings.Default["UpdateUrl"] = servers.Url + "pos_api/check-update.php";
             seen = LicenceUpdateModals.Drive(() => { btn.PerformClick(); LicenceUpdateModals.PumpUntil(() => LicenceUpdateModals.Seen.Count > 0); });
             Assert.Contains(seen, s => s.StartsWith("No Updates") && s.Contains("latest version (15.6.0)"));
 
-            Settings.Default["UpdateUrl"] = servers.Url(LicenceUpdateStandIns.FreePort(), "pos_api/check-update.php");
+            Settings.Default["UpdateUrl"] = $"http://127.0.0.1:{StandIn.FreePort()}/pos_api/check-update.php";
             seen = LicenceUpdateModals.Drive(() => { btn.PerformClick(); LicenceUpdateModals.PumpUntil(() => LicenceUpdateModals.Seen.Count > 0); });
             Assert.Contains(seen, s => s.StartsWith("Update Check Failed"));
             main.Close();
-        }
-    }
-
-    // The stand-in outside servers (stubs/outside_servers.py) on two free ports: one offering
-    // version 0.0.0, one offering 99.0.0 with a file to download.
-    public sealed class LicenceUpdateStandIns : IDisposable
-    {
-        private readonly List<Process> procs = new();
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "dalrizo-i10-" + Guid.NewGuid().ToString("N"));
-        public readonly int Port, NewerPort;
-        public readonly string UpdateFile, TrackingLog;
-
-        public LicenceUpdateStandIns()
-        {
-            Directory.CreateDirectory(dir);
-            UpdateFile = Path.Combine(dir, $"DalriZo-{Guid.NewGuid():N}.exe");
-            File.WriteAllBytes(UpdateFile, new byte[1 << 20]);
-            TrackingLog = Path.Combine(dir, "installations.jsonl");
-            Port = Start($"--tracking-log \"{TrackingLog}\"");
-            NewerPort = Start($"--tracking-log \"{TrackingLog}\" --update-version 99.0.0 --update-file \"{UpdateFile}\"");
-        }
-
-        public string Url(int port, string path) => $"http://127.0.0.1:{port}/{path}";
-
-        public List<Dictionary<string, object>> Tracked() => !File.Exists(TrackingLog) ? new() :
-            File.ReadAllLines(TrackingLog).Where(l => l.Trim() != "")
-                .Select(l => System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, System.Text.Json.JsonElement>>(l)
-                    .ToDictionary(p => p.Key, p => (object)(p.Value.ValueKind == System.Text.Json.JsonValueKind.String ? p.Value.GetString() : p.Value.ToString())))
-                .ToList();
-
-        public static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        private int Start(string args)
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs", "outside_servers.py"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            int port = FreePort();
-            procs.Add(Process.Start(new ProcessStartInfo("python3", $"stubs/outside_servers.py --port {port} --sms-log \"{dir}/sms.jsonl\" {args}")
-                { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }));
-            procs.Last().BeginOutputReadLine();
-            procs.Last().BeginErrorReadLine();
-            for (var until = DateTime.Now.AddSeconds(10); ; System.Threading.Thread.Sleep(50))
-                try { using (new TcpClient("127.0.0.1", port)) return port; }
-                catch (SocketException) when (DateTime.Now < until) { }
-        }
-
-        public void Dispose()
-        {
-            foreach (var p in procs) { if (!p.HasExited) p.Kill(); p.Dispose(); }
-            Directory.Delete(dir, true);
         }
     }
 

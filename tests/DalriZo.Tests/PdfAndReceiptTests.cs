@@ -130,7 +130,9 @@ namespace DalriZo.Tests
         {
             var admin = Shop();
             var data = new CheckoutResultData { PaymentMethod = "Cash", CashAmount = 365, AmountPaid = 365, UserId = admin.Id, Cart = Cart(admin), SubTotal = 365, GrandTotal = 365 };
-            Run("lpadmin", "-x POS-Receipt");
+            // This thread's CUPS calls go to a server that is not there, so no printer is seen (the machine's
+            // POS-Receipt queue, which other runs print to, stays in place).
+            cupsSetServer("/nonexistent/cups.sock");
             try
             {
                 using var form = new CheckoutCompleteForm(1, data, admin.Username, null);
@@ -138,8 +140,11 @@ namespace DalriZo.Tests
                 var seen = Dialogs.Run(() => Click(form, "btnPrintReceipt"));
                 Assert.Contains(seen, s => s.StartsWith("Printing Failed") && s.Contains("No thermal printer detected"));
             }
-            finally { Run("bash", "stubs/printer.sh"); }
+            finally { cupsSetServer(null); }
         }
+
+        [System.Runtime.InteropServices.DllImport("libcups.so.2")]
+        private static extern void cupsSetServer(string server);
 
         // ---- helpers ----
 
@@ -202,21 +207,20 @@ namespace DalriZo.Tests
             throw new TimeoutException("no receipt PDF in " + dir);
         }
 
-        // Like Dialogs.Run, but Mono's save dialog gets the file name typed in and its Save button pressed.
+        // Like Dialogs.Run, but Mono's save dialog is given the file (FileDialogs.Choose).
         private static List<string> SaveAs(string file, Action action)
         {
             var seen = new List<string>();
+            var typed = new HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.Modal && f.Visible)
+                    if (f.Modal && f.Visible && !typed.Contains(f))
                     {
                         seen.Add(f.Text + ": " + string.Join(" ", Dialogs.AllControls(f).OfType<Label>().Select(l => l.Text)));
-                        var name = Dialogs.AllControls(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                        if (name == null) { f.DialogResult = DialogResult.OK; continue; }
-                        name.Text = file;
-                        ((Button)f.AcceptButton).PerformClick();
+                        if (FileDialogs.Choose(f, file)) typed.Add(f);
+                        else f.DialogResult = DialogResult.OK;
                     }
             };
             timer.Start();

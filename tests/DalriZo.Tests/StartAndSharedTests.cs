@@ -214,13 +214,8 @@ namespace DalriZo.Tests
             string backup = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(DatabaseInitializer.DatabasePath), "Backups")).Last();
             UserService.AddUser(admin, new User { Username = "later", Password = "pw", Role = "Cashier", IsActive = true });
 
-            // Mono's OpenFileDialog is a window of its own: type the path in its file name box and press Open.
-            StartUi.Drive(BackupService.Restore, f =>
-            {
-                var open = Dialogs.AllControls(f).OfType<Button>().First(b => b.Text == "Open");
-                Dialogs.AllControls(f).OfType<ComboBox>().Single(c => c.Top == open.Top).Text = backup;
-                open.PerformClick();
-            });
+            // Mono's OpenFileDialog is a window of its own.
+            StartUi.Drive(BackupService.Restore, f => FileDialogs.Choose(f, backup));
 
             Assert.Null(AuthService.Login("later", "pw"));
             Assert.NotNull(AuthService.Login("admin", "secret"));

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text.Json;
 using DalriZo.Data;
@@ -11,10 +10,10 @@ using Settings = DalriZo.Properties.Settings;
 
 namespace DalriZo.Tests
 {
-    public class StkAndSmsTests : IClassFixture<OutsideServers>
+    public class StkAndSmsTests : IClassFixture<StandIn>
     {
-        private readonly OutsideServers _srv;
-        public StkAndSmsTests(OutsideServers srv) { _srv = srv; }
+        private readonly StandIn _srv;
+        public StkAndSmsTests(StandIn srv) { _srv = srv; }
 
         private static readonly StkSettings Stk = new StkSettings { ConsumerKey = "test-key", ConsumerSecret = "test-secret", ShortCode = "174379", PassKey = "test-passkey", StoreNumber = "174379", IsEnabled = true };
 
@@ -102,7 +101,7 @@ namespace DalriZo.Tests
         {
             var admin = TestDb.Fresh();
             StkSettingsService.SaveSettings(Stk);
-            int port = OutsideServers.FreePort();
+            int port = StandIn.FreePort();
             using var paid = new HttpListener();
             paid.Prefixes.Add($"http://127.0.0.1:{port}/");
             paid.Start();
@@ -156,7 +155,7 @@ namespace DalriZo.Tests
             Assert.Contains(seen, s => s.StartsWith("Settings Saved"));
             var s = SmsSettingsService.GetSettings();
             Assert.Equal((_srv.Url + "sms/send", "GET", "demo", "demo-pass", "DALRIZO", true), (s.ApiUrl, s.HttpMethod, s.UserId, s.Password, s.SenderId, s.IsEnabled));
-            var last = _srv.Messages().Last();
+            var last = _srv.Log("sms.jsonl").Last();
             Assert.Equal(("254712345678", "Hello from DalriZo", "GET"), (last.GetProperty("mobile").GetString(), last.GetProperty("msg").GetString(), last.GetProperty("method").GetString()));
         }
 
@@ -191,13 +190,13 @@ namespace DalriZo.Tests
 
         private string SendSms(int saleId, CheckoutResultData data, string phone)
         {
-            int before = _srv.Messages().Count;
+            int before = _srv.Log("sms.jsonl").Count;
             using var form = new CheckoutCompleteForm(saleId, data, "admin", new Customer { Name = "Jane", Phone = phone });
             form.Show();
             var seen = Ui.RunUntil(Ui.Find<Button>(form, "btnSendSms").PerformClick, s => s.StartsWith("SMS"));
             Assert.Contains(seen, s => s.StartsWith("SMS Sent"));
-            Assert.True(_srv.Messages().Count > before);
-            var m = _srv.Messages().Last();
+            Assert.True(_srv.Log("sms.jsonl").Count > before);
+            var m = _srv.Log("sms.jsonl").Last();
             Assert.Equal(("254712345678", "DALRIZO"), (m.GetProperty("mobile").GetString(), m.GetProperty("senderid").GetString()));
             return m.GetProperty("msg").GetString();
         }
@@ -218,59 +217,6 @@ namespace DalriZo.Tests
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
             }
-        }
-    }
-
-    // Runs stubs/outside_servers.py on a free port for the tests of one class, with its SMS log in a
-    // temporary folder; the M-PESA part answers a query at once (--stk-wait 0).
-    public sealed class OutsideServers : IDisposable
-    {
-        private readonly Process _proc;
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "dalrizo-stub-" + Guid.NewGuid().ToString("N"));
-        private readonly List<string> _out = new List<string>();
-        public string Url { get; }
-
-        public OutsideServers()
-        {
-            Directory.CreateDirectory(_dir);
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs", "outside_servers.py"))) root = Path.GetDirectoryName(root);
-            int port = FreePort();
-            Url = $"http://127.0.0.1:{port}/";
-            _proc = new Process { StartInfo = new ProcessStartInfo("python3", $"stubs/outside_servers.py --port {port} --stk-wait 0 --sms-log \"{_dir}/sms.jsonl\" --tracking-log \"{_dir}/tracking.jsonl\"")
-                { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true } };
-            DataReceivedEventHandler keep = (s, e) => { if (e.Data != null) lock (_out) _out.Add(e.Data); };
-            _proc.OutputDataReceived += keep;
-            _proc.ErrorDataReceived += keep;
-            _proc.Start();
-            _proc.BeginOutputReadLine();
-            _proc.BeginErrorReadLine();
-            Ui.PumpUntil(() => Output.Any(l => l.StartsWith("Stand-in servers on")));
-        }
-
-        public List<string> Output { get { lock (_out) return _out.ToList(); } }
-
-        public List<JsonElement> Messages()
-        {
-            string log = Path.Combine(_dir, "sms.jsonl");
-            return File.Exists(log) ? File.ReadAllLines(log).Where(l => l.Trim() != "").Select(l => JsonDocument.Parse(l).RootElement).ToList() : new List<JsonElement>();
-        }
-
-        public static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        public void Dispose()
-        {
-            Settings.Default["MpesaBaseUrl"] = Settings.Default.Properties["MpesaBaseUrl"].DefaultValue;
-            if (!_proc.HasExited) _proc.Kill();
-            _proc.WaitForExit(5000);
-            Directory.Delete(_dir, true);
         }
     }
 
