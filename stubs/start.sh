@@ -6,6 +6,9 @@ cd "$(dirname "$0")/.."
 dotnet build -v q DalriZo.csproj
 bash stubs/printer.sh
 mkdir -p run
+# No sound card here: an ALSA null device lets the What's New sound end under Mono.
+printf 'pcm.!default { type null }\n' > run/alsa-null.conf
+export ALSA_CONFIG_PATH="$PWD/run/alsa-null.conf"
 python3 stubs/outside_servers.py --port 8099 --sms-log run/sms_messages.jsonl \
     --tracking-log run/installations.jsonl --stk-wait 0 &
 trap 'kill $!' EXIT
