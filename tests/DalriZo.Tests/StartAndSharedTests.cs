@@ -211,7 +211,7 @@ namespace DalriZo.Tests
         {
             var admin = TestDb.Fresh();
             DatabaseInitializer.CreateBackup();
-            string backup = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(DatabaseInitializer.DatabasePath), "Backups")).Last();
+            string backup = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(DatabaseInitializer.DatabasePath), "Backups")).OrderBy(f => f).Last();
             UserService.AddUser(admin, new User { Username = "later", Password = "pw", Role = "Cashier", IsActive = true });
 
             // Mono's OpenFileDialog is a window of its own.
