@@ -110,14 +110,8 @@ namespace DalriZo.Forms
 
         private void btnUpdate_Click(object sender, EventArgs e)
         {
-            if (_selected == null)
-            {
-                CustomMessageBox.ShowBox(
-                    "No Customer Selected",
-                    "Please select a customer before continuing.",
-                    CustomMessageType.Warning);
+            if (!HasSelection())
                 return;
-            }
 
             try
             {
@@ -136,14 +130,8 @@ namespace DalriZo.Forms
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            if (_selected == null)
-            {
-                CustomMessageBox.ShowBox(
-                    "No Customer Selected",
-                    "Please select a customer before continuing.",
-                    CustomMessageType.Warning);
+            if (!HasSelection())
                 return;
-            }
 
             try
             {
@@ -169,6 +157,18 @@ namespace DalriZo.Forms
             {
                 CustomMessageBox.ShowBox("Unable to Delete Customer", ex.Message, CustomMessageType.Error);
             }
+        }
+
+        private bool HasSelection()
+        {
+            if (_selected != null)
+                return true;
+
+            CustomMessageBox.ShowBox(
+                "No Customer Selected",
+                "Please select a customer before continuing.",
+                CustomMessageType.Warning);
+            return false;
         }
 
         private void btnClear_Click(object sender, EventArgs e)
