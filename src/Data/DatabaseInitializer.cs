@@ -560,9 +560,10 @@ CREATE TABLE IF NOT EXISTS StockMovements (
                     command.ExecuteNonQuery();
 
 
-                    // Created without IF NOT EXISTS, so if a StockMovements_new table is left from
-                    // an earlier failed run, this statement fails and the catch below rethrows.
+                    // A StockMovements_new table left from an earlier failed run is dropped first,
+                    // so the create below always starts from a free name.
                     command.CommandText = @"
+DROP TABLE IF EXISTS StockMovements_new;
 CREATE TABLE StockMovements_new (
     Id INTEGER PRIMARY KEY AUTOINCREMENT,
     ProductId INTEGER NOT NULL,
@@ -1558,6 +1559,7 @@ FROM StockMovements;
             // Add CostPrice to SaleItems
             // Needed for profit calculations after old stock corrections / restocks
             // ------------------------------------------------
+            bool costPriceAdded = false;
 
             try
             {
@@ -1568,6 +1570,8 @@ FROM StockMovements;
                     @"ALTER TABLE SaleItems ADD COLUMN CostPrice REAL NOT NULL DEFAULT 0;";
 
                 command.ExecuteNonQuery();
+
+                costPriceAdded = true;
             }
             catch
             {
@@ -1577,11 +1581,9 @@ FROM StockMovements;
             // Backfill old sale items with current product buying price
             try
             {
-                // Runs on every start and fills every item whose CostPrice is still 0 with the
-                // product's current BuyingPrice, not its price at the time of sale. If any matched
-                // item has no matching product, the subquery yields NULL and the NOT NULL
-                // constraint aborts the whole statement. The catch then leaves every row
-                // unchanged, because a single UPDATE is all-or-nothing.
+                // Runs only on the start that adds the column and fills every item whose CostPrice
+                // is still 0 with the product's current BuyingPrice, not its price at the time of
+                // sale. Items with no matching product, such as service lines, keep 0.
                 command.CommandText = @"
         UPDATE SaleItems
         SET CostPrice = (
@@ -1589,10 +1591,16 @@ FROM StockMovements;
             FROM Products
             WHERE Products.Id = SaleItems.ProductId
         )
-        WHERE CostPrice = 0;
+        WHERE CostPrice = 0
+          AND EXISTS (
+            SELECT 1
+            FROM Products
+            WHERE Products.Id = SaleItems.ProductId
+          );
     ";
 
-                command.ExecuteNonQuery();
+                if (costPriceAdded)
+                    command.ExecuteNonQuery();
             }
             catch
             {

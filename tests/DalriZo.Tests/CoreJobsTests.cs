@@ -34,6 +34,12 @@ namespace DalriZo.Tests
             Assert.Equal(7, Stock(id));
             using var c = Database.GetConnection();
             Assert.Equal(-3, Dapper.SqlMapper.ExecuteScalar<int>(c, "SELECT QuantityChange FROM StockMovements WHERE SaleId = @saleId AND MovementType = 'SALE'", new { saleId }));
+
+            // A line sold while its buying price was still 0 keeps that cost when the program starts again.
+            cart[0].CostPrice = 0;
+            int freeSaleId = SalesService.ProcessSaleAtomic(cart, 300, 0, 300, admin.Id, null, "Cash", 300, 0, 300, 0, null, null, null);
+            DatabaseInitializer.Initialize();
+            Assert.Equal(0m, Dapper.SqlMapper.ExecuteScalar<decimal>(c, "SELECT CostPrice FROM SaleItems WHERE SaleId = @freeSaleId", new { freeSaleId }));
         }
 
         [Fact]
