@@ -180,7 +180,7 @@ public partial class CheckoutCompleteForm : Form
 
             // Normalises to the 254 prefix: "0712345678" and "712345678" both become
             // "254712345678", and a number already starting with 254 is kept.
-            string phone = _customer.Phone.Trim();
+            string phone = _customer.Phone.Trim().TrimStart('+');
 
             if (phone.StartsWith("0"))
             {
