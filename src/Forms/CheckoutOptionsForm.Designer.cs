@@ -129,7 +129,7 @@ namespace DalriZo.Forms
 
             tblCards.Controls.Add(pnlFullPayment, 0, 0);
 
-            tblCards.Controls.Add(pnlCreditSale, 2, 0);
+            tblCards.Controls.Add(pnlCreditSale, 1, 0);
 
             tblCards.Location = new Point(36, 87);
             tblCards.Name = "tblCards";
