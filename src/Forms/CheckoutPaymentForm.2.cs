@@ -140,7 +140,10 @@ namespace DalriZo.Forms
                     // CalculateMpesaPayment.
                     txtMpesaAmount.Text = MpesaAmount.ToString("0.##");
 
-                    CalculateMpesaPayment();
+                    if (PaymentMethod == "Split")
+                        CalculateSplitPayment();
+                    else
+                        CalculateMpesaPayment();
                     UpdatePaymentSummary();
                     UpdatePaymentSummary();
                     // Locking comes last, after the amounts and summary have been brought up to

@@ -123,6 +123,19 @@ namespace DalriZo.Tests
             int saleId = SalesService.ProcessSaleAtomic(form.CheckoutData);
             using var c = Database.GetConnection();
             Assert.Equal(300m, Dapper.SqlMapper.ExecuteScalar<decimal>(c, "SELECT MpesaAmount FROM Sales WHERE Id = @saleId", new { saleId }));
+
+            // A split payment: the cash entered before the push still counts once M-PESA pays the rest.
+            using var split = Checkout(admin, Cart(admin));
+            split.Show();
+            Dialogs.Run(() =>
+            {
+                Ui.Click(Ui.Find<Panel>(split, "pnlMixedMethod"));
+                Ui.Find<TextBox>(split, "txtCashAmount").Text = "100";
+                Ui.Get<System.Windows.Forms.Timer>(split, "_stkTimer").Interval = 1000;
+                Ui.Find<Button>(split, "btnSendPush").PerformClick();
+                Ui.PumpUntil(() => Status(split) == "Successful");
+            });
+            Assert.Equal((100m, 200m, 300m, 0m), (split.CashAmount, split.MpesaAmount, split.AmountPaid, split.OutstandingBalance));
         }
 
         [Fact]
