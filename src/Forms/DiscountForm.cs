@@ -52,7 +52,7 @@ public class DiscountForm : Form
 
             // With "0.##", 12.5 shows as "12.5" and 10 as "10". Setting Text runs UpdateSummary
             // through TextChanged.
-            txtDiscountValue.Text = SelectedDiscount.Value.ToString("0.##");
+            txtDiscountValue.Text = SelectedDiscount.Value.ToString("0.##", CultureInfo.InvariantCulture);
         }
         else
         {
