@@ -90,8 +90,7 @@ namespace DalriZo.Forms
 
         /// <summary>
         /// When true, dgvProducts_SelectionChanged returns at once. This keeps a grid rebind during
-        /// a category reload from pushing a row back into the editor while the editor is being
-        /// reset.
+        /// a category reload or a search from pushing a row into the editor.
         /// </summary>
         private bool _suppressSelectionChanged = false;
         private NumericUpDown numBuyingPrice;
@@ -257,7 +256,7 @@ namespace DalriZo.Forms
         // ----------------------------
         private void dgvProducts_SelectionChanged(object? sender, EventArgs e)
         {
-            // Set by btnAddCategory_Click while categories reload.
+            // Set while a category change or a search rebinds the grid.
             if (_suppressSelectionChanged) return;
             // Clearing the selection also raises this event; with no row selected nothing changes.
             if (dgvProducts.SelectedRows.Count == 0) return;
@@ -640,8 +639,13 @@ namespace DalriZo.Forms
             }
 
             // Reloading categories also resets the product filter to "All Categories".
+            _suppressSelectionChanged = true;
             LoadCategories();
+            dgvProducts.ClearSelection();
             ClearProductEditor();
+            _editMode = false;
+            _editingProductId = null;
+            _suppressSelectionChanged = false;
 
         }
 
@@ -700,7 +704,15 @@ namespace DalriZo.Forms
         /// </summary>
         private void txtSearch_TextChanged(object? sender, EventArgs e)
         {
-            ApplySearchAndFilter();
+            _suppressSelectionChanged = true;
+            try
+            {
+                ApplySearchAndFilter();
+            }
+            finally
+            {
+                _suppressSelectionChanged = false;
+            }
         }
 
         private void cboCategoryFilter_SelectedIndexChanged(object? sender, EventArgs e)
