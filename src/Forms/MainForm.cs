@@ -639,7 +639,19 @@ namespace DalriZo.Forms
                 // ProcessCreditSale reads this field, so the assignment must come first.
                 _selectedCustomer = creditCheckout.SelectedCustomer;
 
-                var unpaidSaleId = ProcessCreditSale(subTotal, total);
+                int unpaidSaleId;
+                try
+                {
+                    unpaidSaleId = ProcessCreditSale(subTotal, total);
+                }
+                catch (Exception ex)
+                {
+                    CustomMessageBox.ShowBox(
+                        "Sale Could Not Be Completed",
+                        $"An error occurred while processing the sale.\n\n{ex.Message}",
+                        CustomMessageType.Error);
+                    return;
+                }
 
                 // Built only for the completion form. Nothing is paid, so the outstanding balance
                 // equals the full total.
@@ -663,17 +675,23 @@ namespace DalriZo.Forms
                     GrandTotal = total
                 };
 
-                using (var done = new CheckoutCompleteForm(unpaidSaleId, creditCheckoutData, _currentUser.Username, _selectedCustomer, isUnpaidSale: true))
+                try
                 {
-                    done.ShowDialog(this);
+                    using (var done = new CheckoutCompleteForm(unpaidSaleId, creditCheckoutData, _currentUser.Username, _selectedCustomer, isUnpaidSale: true))
+                    {
+                        done.ShowDialog(this);
+                    }
                 }
-
-                // The sale state is reset only after the completion form closes.
-                _cart.Clear();
-                _selectedCustomer = null;
-                _cartDiscount.Clear();
-                RefreshCart();
-                txtBarcode.Focus();
+                finally
+                {
+                    // The sale state is reset only after the completion form closes, or fails,
+                    // since the sale is already saved.
+                    _cart.Clear();
+                    _selectedCustomer = null;
+                    _cartDiscount.Clear();
+                    RefreshCart();
+                    txtBarcode.Focus();
+                }
                 return;
             }
 
@@ -704,21 +722,26 @@ namespace DalriZo.Forms
                     // Saves the whole sale in one call and returns its id for the completion form.
                     int saleId = SalesService.ProcessSaleAtomic(checkoutData);
 
-                    using (var done = new CheckoutCompleteForm(saleId, checkoutData, _currentUser.Username, _selectedCustomer))
+                    try
                     {
-                        done.ShowDialog(this);
+                        using (var done = new CheckoutCompleteForm(saleId, checkoutData, _currentUser.Username, _selectedCustomer))
+                        {
+                            done.ShowDialog(this);
+                        }
                     }
-
-                    _cart.Clear();
-                    _selectedCustomer = null;
-                    _cartDiscount.Clear();
-                    RefreshCart();
-                    txtBarcode.Focus();
+                    finally
+                    {
+                        _cart.Clear();
+                        _selectedCustomer = null;
+                        _cartDiscount.Clear();
+                        RefreshCart();
+                        txtBarcode.Focus();
+                    }
                 }
                 catch (Exception ex)
                 {
-                    // On failure the cart, customer and discount are kept, so the cashier can
-                    // retry.
+                    // If the save fails, the cart, customer and discount are kept, so the cashier
+                    // can retry.
                     CustomMessageBox.ShowBox(
                         "Sale Could Not Be Completed",
                         $"An error occurred while processing the sale.\n\n{ex.Message}",
