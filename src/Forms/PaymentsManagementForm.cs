@@ -94,7 +94,7 @@ namespace DalriZo.Forms
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
 
-                    Close();
+                    CloseWhenShown();
                     return;
                 }
 
@@ -144,8 +144,20 @@ namespace DalriZo.Forms
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
 
-                Close();
+                CloseWhenShown();
             }
+        }
+
+        /// <summary>
+        /// Close on a form that has never been shown disposes it, so before the caller shows it the
+        /// close waits for Load.
+        /// </summary>
+        private void CloseWhenShown()
+        {
+            if (IsHandleCreated)
+                Close();
+            else
+                Load += (s, e) => Close();
         }
 
         /// <summary>
