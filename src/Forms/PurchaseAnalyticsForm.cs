@@ -354,6 +354,7 @@ namespace DalriZo.Forms
                 // the cards showing the previous report's figures until the catch runs.
                 LoadCurrentReport();
                 UpdateSummary();
+                flpSummaryCards.Visible = true;
 
                 lblLastUpdated.Text =
                     $"Last Updated: {DateTime.Now:G}";
@@ -362,9 +363,9 @@ namespace DalriZo.Forms
             }
             catch (Exception ex)
             {
-                // The cards and grid are cleared so that no figures from an earlier report stay on
-                // screen beside the "Error" status.
-                flpSummaryCards.Controls.Clear();
+                // The cards are hidden and the grid is cleared so that no figures from an earlier
+                // report stay on screen beside the "Error" status.
+                flpSummaryCards.Visible = false;
                 dgvReport.DataSource = null;
 
                 lblRecords.Text = "Records: 0";
