@@ -21,6 +21,11 @@ namespace DalriZo.Forms
         /// it, and btnUpdateService_Click needs it to be non-null.
         /// </summary>
         private int? _selectedServiceId = null;
+        /// <summary>
+        /// True while LoadServices rebinds the grid, so the automatic row selection does not fill
+        /// the editor.
+        /// </summary>
+        private bool _suppressSelectionChanged = false;
 
         public ServiceManagementForm(User currentUser)
         {
@@ -125,11 +130,19 @@ namespace DalriZo.Forms
 
                 // Setting the source to null first drops the old binding before the filtered list
                 // is attached.
-                dgvServices.DataSource = null;
-                dgvServices.DataSource = services;
-                // With nothing selected after a reload, the selection handler returns early on
-                // zero rows, so the editor keeps whatever it held.
-                dgvServices.ClearSelection();
+                _suppressSelectionChanged = true;
+                try
+                {
+                    dgvServices.DataSource = null;
+                    dgvServices.DataSource = services;
+                    // With nothing selected after a reload, the selection handler returns early on
+                    // zero rows, so the editor keeps whatever it held.
+                    dgvServices.ClearSelection();
+                }
+                finally
+                {
+                    _suppressSelectionChanged = false;
+                }
             }
             catch (Exception ex)
             {
@@ -207,7 +220,7 @@ namespace DalriZo.Forms
         {
             // Clearing the selection, as LoadServices and btnClearEditor_Click do, lands here and
             // must leave the editor as it is.
-            if (dgvServices.SelectedRows.Count == 0)
+            if (_suppressSelectionChanged || dgvServices.SelectedRows.Count == 0)
                 return;
 
             // Only rows bound to a Service object can fill the editor; any other bound item is

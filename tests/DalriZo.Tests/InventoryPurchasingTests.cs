@@ -227,6 +227,19 @@ namespace DalriZo.Tests
             Assert.Equal(new[] { "Hair" }, ServiceCategoryService.GetAllCategories());
             Has(seen, "Service updated successfully.", "Service category deleted successfully.", "still has 1 current service assigned");
 
+            // A search typed while a service is in the editor does not swap in another service.
+            Modals(() =>
+            {
+                Set(f, "txtServiceName", "Shave"); Set(f, "numPrice", 200);
+                list.SelectedIndex = 0;
+                Click(f, "btnAddService");
+                grid.Rows.Cast<DataGridViewRow>().Single(r => ((Service)r.DataBoundItem).Name == "Shave").Selected = true;
+                Set(f, "txtSearch", "h");
+                Set(f, "numPrice", 250);
+                Click(f, "btnUpdateService");
+            });
+            Assert.Equal(new[] { "Haircut 350", "Shave 250" }, ServiceService.GetAllServices().Select(s => $"{s.Name} {s.Price:0}").OrderBy(s => s));
+
             using var d = new AddServiceForm();
             Modals(() =>
             {
