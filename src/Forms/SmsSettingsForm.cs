@@ -46,6 +46,12 @@ namespace DalriZo.Forms
             cmbMethod.SelectedIndex = 0;
 
             txtPassword.UseSystemPasswordChar = true;
+
+            // Editing any gateway detail means the earlier test no longer covers what would be saved.
+            txtApiUrl.TextChanged += (s, ev) => _testSuccessful = false;
+            txtUserId.TextChanged += (s, ev) => _testSuccessful = false;
+            txtPassword.TextChanged += (s, ev) => _testSuccessful = false;
+            txtSenderId.TextChanged += (s, ev) => _testSuccessful = false;
         }
 
         private async void btnTest_Click(object sender, EventArgs e)
