@@ -323,7 +323,7 @@ namespace DalriZo.Forms
             Size size,
             int radius)
         {
-            var path =
+            using var path =
                 new GraphicsPath();
 
             int diameter =
