@@ -639,22 +639,27 @@ namespace DalriZo.Forms
             colProduct.HeaderText = "Product";
             colProduct.Name = "colProduct";
             colProduct.ReadOnly = true;
+            colProduct.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             colQty.HeaderText = "Qty";
             colQty.Name = "colQty";
             colQty.ReadOnly = true;
+            colQty.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             colBuyingPrice.HeaderText = "Buying Price";
             colBuyingPrice.Name = "colBuyingPrice";
             colBuyingPrice.ReadOnly = true;
+            colBuyingPrice.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             colSellingPrice.HeaderText = "Selling Price";
             colSellingPrice.Name = "colSellingPrice";
             colSellingPrice.ReadOnly = true;
+            colSellingPrice.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             colSubtotal.HeaderText = "Subtotal";
             colSubtotal.Name = "colSubtotal";
             colSubtotal.ReadOnly = true;
+            colSubtotal.SortMode = DataGridViewColumnSortMode.NotSortable;
 
             colRemove.HeaderText = "Remove";
             colRemove.Name = "colRemove";
