@@ -74,7 +74,7 @@ namespace DalriZo.Forms
             SupplierService.NormalizeStoredPhoneNumbers();
             _allSuppliers = SupplierService.GetAllSuppliers();
 
-            _bindingSource.DataSource = _allSuppliers;
+            TxtSearch_TextChanged(this, EventArgs.Empty);
 
             dgvSuppliers.DataSource = _bindingSource;
 

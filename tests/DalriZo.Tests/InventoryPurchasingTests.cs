@@ -273,7 +273,7 @@ namespace DalriZo.Tests
             Assert.Equal(1, found);
             Assert.False(SupplierService.GetSupplierById(agro).IsActive);
             Has(seen, "The supplier has been disabled successfully.");
-            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(1, grid.Rows.Count);
             var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "Agro Traders");
             Assert.Equal("Disabled", row.Cells["Status"].Value);
 
