@@ -32,14 +32,14 @@ namespace DalriZo.Forms
             // 🔐 ROLE GUARD
             if (_currentUser.Role != "Admin")
             {
-                // Non-admins see the warning and the constructor returns right after Close, so no
+                // Non-admins see the warning and the form closes as soon as it loads, so no
                 // handlers are attached and LoadData never runs for them.
                 CustomMessageBox.ShowBox(
                     "Access Denied",
                     "Only administrators are allowed to access unpaid sales.",
                     CustomMessageType.Warning);
 
-                Close();
+                Load += (s, e) => Close();
                 return;
             }
             // Both pickers start at today, so the first load lists only invoices dated today.
@@ -157,10 +157,12 @@ namespace DalriZo.Forms
             if (dgvUnpaidSales.Columns["TotalAmount"] != null)
                 dgvUnpaidSales.Columns["TotalAmount"].DisplayIndex = 7;
 
-            // After each refresh Mark as Paid is disabled until SelectionChanged enables it again.
-            // Delete and Generate Invoice keep the state SelectionChanged last gave them.
+            // After each refresh Mark as Paid, Delete and Generate Invoice are disabled until
+            // SelectionChanged enables them again.
             dgvUnpaidSales.ClearSelection();
             btnMarkPaid.Enabled = false;
+            btnDelete.Enabled = false;
+            btnGenerateInvoice.Enabled = false;
         }
 
         private void btnLoad_Click(object sender, EventArgs e)

@@ -208,6 +208,10 @@ namespace DalriZo.Tests
             Assert.Equal(18, Stock(soap));
             Assert.Equal(0, Scalar<int>("SELECT COUNT(*) FROM UnpaidSales WHERE Id = @bobInvoice", new { bobInvoice }));
             Assert.Equal(0, grid.Rows.Count);
+
+            // A cashier is told the screen is for administrators, and it closes without an error.
+            seen = Dialogs.Run(() => { using var denied = new UnpaidSalesForm(new User { Id = admin.Id, Username = "jane", Role = "Cashier" }); denied.ShowDialog(); });
+            Assert.Contains(seen, t => t.Contains("Only administrators are allowed to access unpaid sales."));
         }
 
         // ---- helpers ----
