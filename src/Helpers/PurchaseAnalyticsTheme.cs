@@ -124,6 +124,11 @@ new(
 10,
 FontStyle.Regular);
 
+private static readonly Font SelectedNavigationFont =
+new(
+NavigationFont,
+FontStyle.Bold);
+
 public static readonly Font ToolbarFont =
 new(
 "Segoe UI",
@@ -292,12 +297,10 @@ BrandPrimary;
 button.ForeColor =
 Color.White;
 
-// Builds a new bold Font from NavigationFont on every call; the base call above restores the
+// Uses a shared bold Font built once from NavigationFont; the base call above restores the
 // shared regular font when the button is styled as unselected again.
 button.Font =
-new Font(
-NavigationFont,
-FontStyle.Bold);
+SelectedNavigationFont;
 
 // Hover and press colors equal BackColor, so the selected button shows no change under the mouse.
 button.FlatAppearance.MouseDownBackColor =
