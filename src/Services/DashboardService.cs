@@ -455,9 +455,14 @@ END
             string end = to.Date.ToString("yyyy-MM-dd");
 
             return conn.ExecuteScalar<decimal>(@"
-SELECT IFNULL(SUM(si.Quantity * si.CostPrice), 0)
+SELECT IFNULL(SUM(si.Quantity *
+    CASE
+        WHEN si.CostPrice > 0 THEN si.CostPrice
+        ELSE p.BuyingPrice
+    END), 0)
 FROM SaleItems si
 JOIN Sales s ON s.Id = si.SaleId
+LEFT JOIN Products p ON p.Id = si.ProductId
 WHERE DATE(s.SaleDate) >= DATE(@Start)
 AND DATE(s.SaleDate) <= DATE(@End)
 AND si.IsService = 0
