@@ -135,7 +135,7 @@ namespace DalriZo.Services
                                 StringComparison.OrdinalIgnoreCase));
 
                         return row.Cell(index + 1)
-                            .GetFormattedString()
+                            .GetFormattedString(CultureInfo.InvariantCulture)
                             .Trim();
                     }
 

@@ -165,6 +165,13 @@ namespace DalriZo.Tests
             using var back = new XLWorkbook(export);
             Assert.Equal(new[] { "Cable|CBL1|0", "Sample Product 1|SMP001|15", "Sample Product 2|SMP002|20" },
                 back.Worksheet("Products").RowsUsed().Skip(1).Select(r => r.Cell(1).GetString() + "|" + r.Cell(2).GetString() + "|" + r.Cell(5).GetString()));
+
+            // The export read back where the decimal separator is a comma keeps its prices.
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Modals(() => Click(f, "btnImportCsv"), d => FileDialogs.Choose(d, export)); }
+            finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+            Assert.Equal(160m, ProductService.GetAllProducts().Single(p => p.Barcode == "SMP001").Price);
         }
 
         [Fact]
