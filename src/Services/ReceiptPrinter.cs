@@ -166,11 +166,15 @@ namespace DalriZo.Services
                 if (customer != null)
                 {
                     if (!string.IsNullOrWhiteSpace(customer.Name))
-                        e.Graphics.DrawString("Customer: " + customer.Name, font, Brushes.Black, left, y += 16);
+                    {
+                        e.Graphics.DrawString("Customer: " + customer.Name, font, Brushes.Black, left, y);
+                        y += 16;
+                    }
 
                     if (!string.IsNullOrWhiteSpace(customer.Phone))
                     {
-                        e.Graphics.DrawString("Phone: " + customer.Phone, font, Brushes.Black, left, y += 16);
+                        e.Graphics.DrawString("Phone: " + customer.Phone, font, Brushes.Black, left, y);
+                        y += 16;
                         y += 8;
                     }
                 }
@@ -214,7 +218,7 @@ namespace DalriZo.Services
 
                 DrawLine(e, font, ref y);
 
-                e.Graphics.DrawString($"TOTAL PAID: KES {unpaidSale.Total:0.00}", bold, Brushes.Black, left, y);
+                e.Graphics.DrawString($"TOTAL: KES {unpaidSale.Total:0.00}", bold, Brushes.Black, left, y);
                 y += 18;
 
                 // Amount paid is fixed at zero and the balance due equals the stored total.
@@ -288,11 +292,15 @@ namespace DalriZo.Services
                 if (customer != null)
                 {
                     if (!string.IsNullOrWhiteSpace(customer.Name))
-                        e.Graphics.DrawString("Customer: " + customer.Name, font, Brushes.Black, left, y += 16);
+                    {
+                        e.Graphics.DrawString("Customer: " + customer.Name, font, Brushes.Black, left, y);
+                        y += 16;
+                    }
 
                     if (!string.IsNullOrWhiteSpace(customer.Phone))
                     {
-                        e.Graphics.DrawString("Phone: " + customer.Phone, font, Brushes.Black, left, y += 16);
+                        e.Graphics.DrawString("Phone: " + customer.Phone, font, Brushes.Black, left, y);
+                        y += 16;
                         y += 8;
                     }
                 }
@@ -329,7 +337,7 @@ namespace DalriZo.Services
 
                 DrawLine(e, font, ref y);
 
-                e.Graphics.DrawString($"ORDER TOTAL PAID: KES {grandTotal:0.00}", font, Brushes.Black, left, y);
+                e.Graphics.DrawString($"ORDER TOTAL: KES {grandTotal:0.00}", font, Brushes.Black, left, y);
                 y += 15;
 
                 e.Graphics.DrawString($"CURRENT PAYMENT: KES {currentPayment:0.00}", bold, Brushes.Black, left, y);
@@ -396,11 +404,15 @@ namespace DalriZo.Services
                 if (customer != null)
                 {
                     if (!string.IsNullOrWhiteSpace(customer.Name))
-                        e.Graphics.DrawString("Customer: " + customer.Name, font, Brushes.Black, left, y += 16);
+                    {
+                        e.Graphics.DrawString("Customer: " + customer.Name, font, Brushes.Black, left, y);
+                        y += 16;
+                    }
 
                     if (!string.IsNullOrWhiteSpace(customer.Phone))
                     {
-                        e.Graphics.DrawString("Phone: " + customer.Phone, font, Brushes.Black, left, y += 16);
+                        e.Graphics.DrawString("Phone: " + customer.Phone, font, Brushes.Black, left, y);
+                        y += 16;
                         y += 8;
                     }
                 }
@@ -452,7 +464,7 @@ namespace DalriZo.Services
 
         /// <summary>
         /// Returns the first installed printer, in the order the system lists them, whose name
-        /// contains any keyword ignoring case, or null when none matches; that null is what makes
+        /// contains any keyword ignoring case and not "XPS", or null when none matches; that null is what makes
         /// each print method throw.
         /// </summary>
         private static string? FindThermalPrinter()
@@ -471,6 +483,7 @@ namespace DalriZo.Services
             // Only the name is matched; the printer's type and status are not checked.
             return PrinterSettings.InstalledPrinters
                 .Cast<string>()
+                .Where(p => !p.Contains("XPS", System.StringComparison.OrdinalIgnoreCase))
                 .FirstOrDefault(p =>
                     keywords.Any(k =>
                         p.Contains(k, System.StringComparison.OrdinalIgnoreCase)));
@@ -482,7 +495,7 @@ namespace DalriZo.Services
         /// </summary>
         private static void DrawReceiptHeaderLogo(PrintPageEventArgs e, ref float y, string? logoPath)
         {
-            var bmp = DalriZo.Properties.Resources.DalriZo_Black_White_Transp;
+            using var bmp = DalriZo.Properties.Resources.DalriZo_Black_White_Transp;
             if (bmp == null) return;
 
             float maxWidth = e.PageBounds.Width * 0.65f;

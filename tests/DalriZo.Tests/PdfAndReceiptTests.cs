@@ -106,7 +106,7 @@ namespace DalriZo.Tests
 
             string text = PrintReceipt(() => new MySalesForm(admin), null, "btnReprint");
             foreach (string s in new[] { "Mama Pima Stores", "PARTIAL PAYMENT RECEIPT", "PARTIALLY PAID", "Order No. #: " + saleId, "Customer: Otieno", "Sugar 1kg", "2 x 150.00", "Bread",
-                "SUBTOTAL: KES 365.00", "ORDER TOTAL PAID: KES 365.00", "CURRENT PAYMENT: KES 200.00", "ACCUMULATED PAID: KES 200.00", "BALANCE DUE: KES 165.00" })
+                "SUBTOTAL: KES 365.00", "ORDER TOTAL: KES 365.00", "CURRENT PAYMENT: KES 200.00", "ACCUMULATED PAID: KES 200.00", "BALANCE DUE: KES 165.00" })
                 Assert.Contains(s, text);
         }
 
@@ -121,7 +121,7 @@ namespace DalriZo.Tests
 
             string text = PrintReceipt(() => new CheckoutCompleteForm(id, data, admin.Username, customer, isUnpaidSale: true), "Receipt Sent");
             foreach (string s in new[] { "Mama Pima Stores", "UNPAID CREDIT SALE", "NOT PAID", "Invoice No. #: " + id, "Customer: Wanjiru", "Sugar 1kg", "2 x 150.00", "Bread",
-                "SUBTOTAL: KES 365.00", "DISCOUNT: -KES 15.00", "AMOUNT PAID: KES 0.00", "BALANCE DUE: KES 350.00", "STATUS: UNPAID" })
+                "SUBTOTAL: KES 365.00", "DISCOUNT: -KES 15.00", "TOTAL: KES 350.00", "AMOUNT PAID: KES 0.00", "BALANCE DUE: KES 350.00", "STATUS: UNPAID" })
                 Assert.Contains(s, text);
         }
 
