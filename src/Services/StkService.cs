@@ -271,8 +271,8 @@ namespace DalriZo.Services
                 var response = await client.SendAsync(httpRequest);
                 string responseBody = await response.Content.ReadAsStringAsync();
 
-                // "FAILED" is returned only when no token is obtained, the HTTP status is not a
-                // success, or ResultCode is missing.
+                // "FAILED" is returned when no token is obtained, the HTTP status is not a
+                // success, ResultCode is missing, or ResultCode is a final failure code.
                 if (!response.IsSuccessStatusCode)
                     return "FAILED";
 
@@ -287,8 +287,8 @@ namespace DalriZo.Services
                 // string, so 0 and "0" both compare equal to "0".
                 string resultCodeStr = resultCodeProp.ToString();
 
-                // Only "0" yields "SUCCESS"; 1032, 1037 and every other code fall through to
-                // "PENDING".
+                // Only "0" yields "SUCCESS"; 1032 and 1037 yield "PENDING" and every other code
+                // yields "FAILED".
                 if (resultCodeStr == "0")
                     return "SUCCESS";
 
@@ -297,7 +297,7 @@ namespace DalriZo.Services
                     return "PENDING";
 
                 // Any other failure (cancelled, insufficient funds, wrong PIN, etc.)
-                return "PENDING";
+                return "FAILED";
             }
             catch
             {
