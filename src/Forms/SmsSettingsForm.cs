@@ -70,7 +70,7 @@ namespace DalriZo.Forms
                 string password = txtPassword.Text.Trim();
                 string senderId = txtSenderId.Text.Trim();
 
-                string phone = txtTestPhone.Text.Trim();
+                string phone = txtTestPhone.Text.Trim().TrimStart('+');
 
                 // Kenyan phone normalization
                 if (phone.StartsWith("0"))
