@@ -405,7 +405,6 @@ namespace DalriZo.Forms
 
             // Example: a product at 2 × 150 plus a service at 1 × 500 gives a total of 800.
             total = _cart.Sum(x => x.Price * x.Quantity);
-            decimal profit = total;
 
             // The picked date is passed to both save paths, so the sale is recorded under that
             // date.
@@ -422,7 +421,7 @@ namespace DalriZo.Forms
                     _cart.ToList(),
                     total,
                     0m,
-                    profit,
+                    total,
                     _currentUser.Id,
                     _selectedCustomer?.Id,
                     _selectedCustomer?.Name ?? string.Empty,
@@ -475,7 +474,7 @@ namespace DalriZo.Forms
                     _cart,
                     total,
                     0m,
-                    profit,
+                    total,
                     _currentUser.Id,
                     checkoutData.CustomerId,
                     checkoutData.PaymentMethod,
@@ -506,7 +505,7 @@ namespace DalriZo.Forms
                 }
 
                 // Header, lines and stock movements in one transaction, as MainForm's credit sale.
-                UnpaidSalesService.CreateUnpaidSaleAtomic(_cart.ToList(), saleDate, total, 0m, profit, _currentUser.Id, _selectedCustomer.Id);
+                UnpaidSalesService.CreateUnpaidSaleAtomic(_cart.ToList(), saleDate, total, 0m, total, _currentUser.Id, _selectedCustomer.Id);
 
                 CustomMessageBox.ShowBox(
                     "Sale Saved",
