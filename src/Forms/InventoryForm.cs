@@ -591,15 +591,7 @@ namespace DalriZo.Forms
                 }
             }
             CategoryService.AddCategory(name);
-            // The flag is raised before LoadCategories, whose filter reset rebinds the grid, and
-            // lowered only after the editor and the edit state have been reset.
-            _suppressSelectionChanged = true;
-            LoadCategories();
-            dgvProducts.ClearSelection();
-            ClearProductEditor();
-            _editMode = false;
-            _editingProductId = null;
-            _suppressSelectionChanged = false;
+            ReloadCategoriesAndResetEditor();
             txtCategoryName.Clear();
             txtCategoryName.Clear();
 
@@ -638,7 +630,16 @@ namespace DalriZo.Forms
                 return;
             }
 
-            // Reloading categories also resets the product filter to "All Categories".
+            ReloadCategoriesAndResetEditor();
+        }
+
+        /// <summary>
+        /// Reloading categories also resets the product filter to "All Categories". The flag is
+        /// raised before LoadCategories, whose filter reset rebinds the grid, and lowered only after
+        /// the editor and the edit state have been reset.
+        /// </summary>
+        private void ReloadCategoriesAndResetEditor()
+        {
             _suppressSelectionChanged = true;
             LoadCategories();
             dgvProducts.ClearSelection();
@@ -646,7 +647,6 @@ namespace DalriZo.Forms
             _editMode = false;
             _editingProductId = null;
             _suppressSelectionChanged = false;
-
         }
 
         /// <summary>
