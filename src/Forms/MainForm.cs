@@ -686,11 +686,7 @@ namespace DalriZo.Forms
                 {
                     // The sale state is reset only after the completion form closes, or fails,
                     // since the sale is already saved.
-                    _cart.Clear();
-                    _selectedCustomer = null;
-                    _cartDiscount.Clear();
-                    RefreshCart();
-                    txtBarcode.Focus();
+                    ResetSale();
                 }
                 return;
             }
@@ -731,11 +727,7 @@ namespace DalriZo.Forms
                     }
                     finally
                     {
-                        _cart.Clear();
-                        _selectedCustomer = null;
-                        _cartDiscount.Clear();
-                        RefreshCart();
-                        txtBarcode.Focus();
+                        ResetSale();
                     }
                 }
                 catch (Exception ex)
@@ -804,8 +796,15 @@ namespace DalriZo.Forms
 
         private void btnClearSale_Click(object? sender, EventArgs e)
         {
-            // Resets all three parts of the sale state without asking, then returns focus to
-            // scanning.
+            ResetSale();
+        }
+
+        /// <summary>
+        /// Resets all three parts of the sale state without asking, then returns focus to
+        /// scanning.
+        /// </summary>
+        private void ResetSale()
+        {
             _cart.Clear();
             _selectedCustomer = null;
             _cartDiscount.Clear();
