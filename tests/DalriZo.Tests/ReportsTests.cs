@@ -192,7 +192,7 @@ namespace DalriZo.Tests
             Assert.Equal(annInvoice, Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["InvoiceNumber"].Value);
 
             grid.CurrentCell = grid.Rows[0].Cells["Customer"];
-            var seen = Drive(() => Get<Button>(form, "btnMarkPaid").PerformClick(), f => Checkout(f, "500"), DialogResult.Yes);
+            var seen = Ui7.Modals(() => Get<Button>(form, "btnMarkPaid").PerformClick(), f => Checkout(f, "500"), DialogResult.Yes);
             Assert.DoesNotContain(seen, t => t.Contains("Failed"));
             Assert.Equal(0, grid.Rows.Count);
             var sale = Assert.Single(SalesService.GetSalesByRange(DateTime.Today, DateTime.Today));
@@ -291,29 +291,8 @@ namespace DalriZo.Tests
 
         private static void Pay(PaymentsManagementForm form, string cash)
         {
-            var seen = Drive(() => Get<Button>(form, "btnReceivePayment").PerformClick(), f => Checkout(f, cash));
+            var seen = Ui7.Modals(() => Get<Button>(form, "btnReceivePayment").PerformClick(), f => Checkout(f, cash), DialogResult.OK);
             Assert.DoesNotContain(seen, t => t.Contains("Could Not"));
-        }
-
-        // As Dialogs.Run, but each modal window is first offered to `act`; those it leaves are recorded and closed.
-        private static List<string> Drive(Action action, Func<Form, bool> act, DialogResult answer = DialogResult.OK)
-        {
-            var seen = new List<string>();
-            var done = new HashSet<Form>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.Modal && f.Visible && done.Add(f))
-                    {
-                        if (act(f)) continue;
-                        seen.Add(f.Text + ": " + string.Join(" ", Dialogs.AllControls(f).OfType<Label>().Select(l => l.Text)));
-                        f.DialogResult = answer;
-                    }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Stop(); timer.Dispose(); }
-            return seen;
         }
     }
 }
