@@ -31,10 +31,17 @@ namespace DalriZo.Services
             if (user == null)
                 return null;
 
-            string hashedInput = HashPassword(password);
-
-            if (user.Password != hashedInput)
+            if (!VerifyPassword(password, user.Password))
                 return null;
+
+            // A hash stored before salting is replaced by a salted one at its first match.
+            if (!user.Password.StartsWith("PBKDF2$"))
+            {
+                user.Password = HashPassword(password);
+                conn.Execute(
+                    "UPDATE Users SET Password = @Password WHERE Id = @Id",
+                    new { user.Password, user.Id });
+            }
 
             return user;
         }
@@ -57,17 +64,55 @@ namespace DalriZo.Services
             return count > 0;
         }
 
+        /// <summary>
+        /// Gives each password its own random salt and PBKDF2-SHA256 rounds, stored as
+        /// "PBKDF2$rounds$salt$hash", so equal passwords are stored differently.
+        /// </summary>
         public static string HashPassword(
             string password)
         {
-            using var sha =
-                SHA256.Create();
+            byte[] salt = new byte[16];
 
-            byte[] bytes =
-                sha.ComputeHash(
-                    Encoding.UTF8.GetBytes(password));
+            using (var rng = RandomNumberGenerator.Create())
+                rng.GetBytes(salt);
 
-            return Convert.ToHexString(bytes);
+            return $"PBKDF2${PasswordRounds}${Convert.ToBase64String(salt)}$" +
+                Convert.ToBase64String(DeriveHash(password, salt, PasswordRounds));
+        }
+
+        private const int PasswordRounds = 100000;
+
+        private static byte[] DeriveHash(string password, byte[] salt, int rounds)
+        {
+            using var pbkdf2 =
+                new Rfc2898DeriveBytes(password, salt, rounds, HashAlgorithmName.SHA256);
+
+            return pbkdf2.GetBytes(32);
+        }
+
+        // Hashes stored before salting are one unsalted SHA-256 round in uppercase hex.
+        private static bool VerifyPassword(string password, string stored)
+        {
+            string[] parts = stored.Split('$');
+
+            if (parts.Length != 4 || parts[0] != "PBKDF2")
+            {
+                using var sha =
+                    SHA256.Create();
+
+                byte[] bytes =
+                    sha.ComputeHash(
+                        Encoding.UTF8.GetBytes(password));
+
+                return stored == Convert.ToHexString(bytes);
+            }
+
+            byte[] hash = DeriveHash(
+                password,
+                Convert.FromBase64String(parts[2]),
+                int.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture));
+
+            return parts[3] == Convert.ToBase64String(hash);
         }
     }
 }

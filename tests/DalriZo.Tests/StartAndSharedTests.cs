@@ -126,7 +126,18 @@ namespace DalriZo.Tests
             Assert.Equal(new[] { "Required Information Missing", "Passwords Do Not Match", "Account Created", "Login Failed", "What's New", "Logout" }, boxes);
             Assert.Equal(3, login);
             var user = AuthService.Login("admin", "pw1");
-            Assert.Equal(("Admin", AuthService.HashPassword("pw1")), (user.Role, user.Password));
+            Assert.True(UserService.AddUser(user, new User { Username = "jane", Password = "pw1", Role = "Cashier", IsActive = true }));
+            Assert.Equal("Admin", user.Role);
+            Assert.StartsWith("PBKDF2$", user.Password);
+            Assert.NotEqual(user.Password, AuthService.Login("jane", "pw1").Password);
+
+            // A password kept as the unsalted SHA-256 hex of earlier databases still signs in, and is then stored salted.
+            string legacy = BitConverter.ToString(System.Security.Cryptography.SHA256.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("pw1"))).Replace("-", "");
+            using (var c = Database.GetConnection())
+                Dapper.SqlMapper.Execute(c, "UPDATE Users SET Password = @legacy WHERE Username = 'jane'", new { legacy });
+            Assert.Null(AuthService.Login("jane", "pw2"));
+            Assert.NotNull(AuthService.Login("jane", "pw1"));
+            Assert.StartsWith("PBKDF2$", AuthService.Login("jane", "pw1").Password);
             Assert.Single(Directory.GetFiles(backups));
         }
 
