@@ -1,8 +1,9 @@
 /*
- * Loads sales lines for the chosen dates, keeps only the current user's lines unless the role is
- * Admin, folds them into one grid row per sale and shows sales, expense and net totals. The totals
- * are stored in fields that the PDF export sends along with the grid's visible cells, so an export
- * reflects the latest load. Before any load the grid is empty and export stops with a notice.
+ * Loads sales lines for the chosen dates, keeps only the current user's lines and expenses unless
+ * the role is Admin, folds them into one grid row per sale and shows sales, expense and net totals.
+ * The totals are stored in fields that the PDF export sends along with the grid's visible cells,
+ * so an export reflects the latest load. Before any load the grid is empty and export stops with a
+ * notice.
  */
 using System;
 using System.Linq;
@@ -123,11 +124,10 @@ namespace DalriZo.Forms
             _totalSales = results
                 .GroupBy(x => x.SaleId)
                 .Sum(g => g.First().SaleTotal);
-            // Expenses are requested by date range only; no user is passed.
-            _totalExpenses = Services.ExpenseService.GetTotalExpenses(
-                dtFrom.Value,
-                dtTo.Value
-            );
+            // Like the sales, a non-admin's expenses cover only their own, as in the expenses report.
+            _totalExpenses = _currentUser.Role == "Admin"
+                ? Services.ExpenseService.GetTotalExpenses(dtFrom.Value, dtTo.Value)
+                : Services.ExpenseService.GetExpenses(dtFrom.Value, dtTo.Value, _currentUser.Id).Sum(x => x.Amount);
             // Net income goes negative when expenses exceed sales, e.g. 800.00 sales and 1,000.00
             // expenses give -200.00.
             _netIncome = _totalSales - _totalExpenses;

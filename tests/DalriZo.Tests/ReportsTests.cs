@@ -79,13 +79,14 @@ namespace DalriZo.Tests
             Sell(cashier, 100, null, Line(soap, 1));
             Backdate(Sell(admin, 100, null, Line(soap, 1)), DateTime.Today.AddDays(-3));
             ExpenseService.AddExpense(DateTime.Today, 30, "Tea", "Office", admin.Id);
+            ExpenseService.AddExpense(DateTime.Today, 10, "Fare", "Office", cashier.Id);
 
             var opened = ClickCard(admin, "btnNavReports", "View Reports");
             Assert.Contains(opened, t => t.StartsWith("Sales & Expense Reports"));
 
-            Assert.Equal((2, "Total Sales: KES 350.00", "Total Expenses: KES 30.00", "Net Income: KES 320.00"), LoadReport(admin));
-            Assert.Equal(320m, ReportingService.GetNetIncome(DateTime.Today, DateTime.Today));
-            Assert.Equal((1, "Total Sales: KES 100.00", "Total Expenses: KES 30.00", "Net Income: KES 70.00"), LoadReport(cashier));
+            Assert.Equal((2, "Total Sales: KES 350.00", "Total Expenses: KES 40.00", "Net Income: KES 310.00"), LoadReport(admin));
+            Assert.Equal(310m, ReportingService.GetNetIncome(DateTime.Today, DateTime.Today));
+            Assert.Equal((1, "Total Sales: KES 100.00", "Total Expenses: KES 10.00", "Net Income: KES 90.00"), LoadReport(cashier));
         }
 
         [Fact]
