@@ -212,10 +212,10 @@ namespace DalriZo.Forms
             // SAME NAME = LEAVE RENAME MODE
             if (newName.Equals(
                 _originalCategoryName,
-                StringComparison.OrdinalIgnoreCase))
+                StringComparison.Ordinal))
             {
-                // The comparison ignores case, so changing only letter case, for example Hair to
-                // HAIR, leaves rename mode without calling RenameCategory.
+                // The comparison keeps case, so a change of letter case only, for example Hair to
+                // HAIR, goes on to RenameCategory.
                 txtNewCategory.Clear();
 
                 btnRenameCategory.Text = "Rename Selected";

@@ -89,11 +89,11 @@ namespace DalriZo.Services
             oldName = oldName.Trim();
             newName = newName.Trim();
 
-            // A case-only change such as "hair" to "Hair" returns true here without touching the
-            // database, so it is never saved.
+            // Only an unchanged name returns here; a case-only change such as "hair" to "Hair" is
+            // saved below.
             if (oldName.Equals(
                     newName,
-                    StringComparison.OrdinalIgnoreCase))
+                    StringComparison.Ordinal))
             {
                 return true;
             }

@@ -258,6 +258,18 @@ namespace DalriZo.Tests
             });
             Assert.Equal((DialogResult.OK, "Spa", "Spa", 500m), (d.DialogResult, d.ServiceName, d.Category, d.Amount));
             Assert.Contains("Spa", ServiceCategoryService.GetAllCategories());
+
+            // A rename that changes only the letter case is saved.
+            using var r = new AddServiceForm();
+            Modals(() =>
+            {
+                r.Show();
+                Set(r, "cmbCategory", "Spa");
+                Click(r, "btnRenameCategory");
+                Set(r, "txtNewCategory", "SPA");
+                Click(r, "btnRenameCategory");
+            });
+            Assert.Equal(new[] { "Hair", "SPA" }, ServiceCategoryService.GetAllCategories());
         }
 
         [Fact]
