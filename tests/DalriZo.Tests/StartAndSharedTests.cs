@@ -132,7 +132,7 @@ namespace DalriZo.Tests
             Assert.NotEqual(user.Password, AuthService.Login("jane", "pw1").Password);
 
             // A password kept as the unsalted SHA-256 hex of earlier databases still signs in, and is then stored salted.
-            string legacy = BitConverter.ToString(System.Security.Cryptography.SHA256.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("pw1"))).Replace("-", "");
+            string legacy = Convert.ToHexString(System.Security.Cryptography.SHA256.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("pw1")));
             using (var c = Database.GetConnection())
                 Dapper.SqlMapper.Execute(c, "UPDATE Users SET Password = @legacy WHERE Username = 'jane'", new { legacy });
             Assert.Null(AuthService.Login("jane", "pw2"));
